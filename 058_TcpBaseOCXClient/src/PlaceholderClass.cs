@@ -1,0 +1,9 @@
+namespace TcpBaseOCXClient
+{
+    /// <summary>
+    /// Declares no members and is not referenced by TcpBaseOCXClient.
+    /// </summary>
+    public class PlaceholderClass
+    {
+    }
+}
