@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using CommunicationInterface;
 using TELSALIA.BillCommon.BusinessLogic.Common;
-using GS.LogLib;
+using Loglib;
 using HttpListenerServer;
 using Newtonsoft.Json;
 using System.Diagnostics;

@@ -50,7 +50,27 @@ namespace Loglib
         {
             Warn,
             Process,
-            DataBase
+            DataBase,
+            Debug,
+            IncludeStackTrace,
+            Error
+        }
+        /// <summary>
+        /// 写入Error日志
+        /// </summary>
+        /// <param name="ErrorInfo">错误信息</param>
+        public void Error(string ErrorInfo)
+        {
+            WriteLog(ErrorInfo, LogType.Error);
+        }
+        /// <summary>
+        /// 写入异常及其调用堆栈到Error日志
+        /// </summary>
+        /// <param name="exception">异常类</param>
+        /// <param name="stackTrace">调用堆栈</param>
+        public void Error(Exception exception, System.Diagnostics.StackTrace stackTrace)
+        {
+            WriteLog("[Message]:" + exception.Message + Environment.NewLine + "[StackTrace]:" + stackTrace, LogType.Error);
         }
         /// <summary>
         /// txt文本中写入错误Log日志
@@ -172,6 +192,10 @@ namespace Loglib
                 {
                     Directory.CreateDirectory(_defaultPath + "Log\\DataBase");
                 }
+                foreach (string folder in new[] { "Debug", "IncludeStackTrace", "Error" })
+                {
+                    Directory.CreateDirectory(_defaultPath + "Log\\" + folder);
+                }
             }
             catch (Exception ex) { throw ex; }
         }
@@ -199,6 +223,11 @@ namespace Loglib
                     break;
                 case LogType.DataBase:
                     path = _defaultPath + "Log\\DataBase\\[DataBaseError]" + filename;
+                    break;
+                case LogType.Debug:
+                case LogType.IncludeStackTrace:
+                case LogType.Error:
+                    path = _defaultPath + "Log\\" + logType + "\\[" + logType + "]" + filename;
                     break;
             }
             return path;

@@ -1,5 +1,5 @@
 using MySql.Data.MySqlClient;
-using Loglib.LogWriter;
+using static Loglib.LogWriter;
 using System;
 using System.Data;
 using System.Text;

@@ -2,7 +2,7 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using System;
 using System.Data.SqlClient;
-using Loglib.LogWriter;
+using static Loglib.LogWriter;
 
 //*****************************************************************************
 //文 件 名：MySqlDbHelper.cs

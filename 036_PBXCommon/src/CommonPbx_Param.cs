@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using TELSALIA.BillCommon.Models.DataModel;
 using System.Text.RegularExpressions;
-using LogLib = GS.LogLib;
+using LogLib = Loglib;
 
 namespace PBXCommon
 {

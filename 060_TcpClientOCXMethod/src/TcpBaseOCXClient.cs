@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Axbill2;
 using AxRTBILLOCXLib;
 using System.Threading;
-using GS.LogLib;
+using Loglib;
 
 namespace TcpClientOCXMethod
 {

@@ -211,7 +211,7 @@ namespace TcpServer
                     {
                         receiveBuffer += receive;
 
-                        if (!receive.Contains(EndString))
+                        if (!receiveBuffer.Contains(EndString))
                             continue;
 
                         try

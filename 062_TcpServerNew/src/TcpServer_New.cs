@@ -343,7 +343,7 @@ namespace TcpServer_New {
                     } else if (EndString != string.Empty) {
                         //处理使用终结符的消息
                         receiveBuffer += str;
-                        if (!str.Contains(EndString))
+                        if (!receiveBuffer.Contains(EndString))
                             continue;
                         while (receiveBuffer.Contains(EndString)) {
                             int index = receiveBuffer.IndexOf(EndString);

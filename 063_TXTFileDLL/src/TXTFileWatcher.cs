@@ -153,10 +153,10 @@ namespace TXTFileDLL
                         while (sr.Peek() >= 0)
                         {
                             i++;
-                            // Lines are counted from 1. With a saved index of 3, line 3 and every
-                            // later line go into the result, and lines 1 and 2 are read and thrown
+                            // Lines are counted from 1. With a saved index of 3, line 4 and every
+                            // later line go into the result, and lines 1 to 3 are read and thrown
                             // away.
-                            if (i >= curIndex)
+                            if (i > curIndex)
                             {
                                 // All new lines go out as one string, each followed by the
                                 // separator "   @#@&".

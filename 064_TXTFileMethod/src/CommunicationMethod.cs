@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using System.IO;
 using System.Diagnostics;
 using System.Collections.Concurrent;
-using GS.LogLib;
+using Loglib;
 using System.Threading;
 
 namespace TXTFileMethod

@@ -76,11 +76,11 @@ namespace XMLFileDLL
             }
             else
             {
-                string path = e.FullPath.Substring(e.FullPath.LastIndexOf('\\') + 1);
+                string path = System.IO.Path.GetFileName(e.FullPath);
 
 
                 // Changes to any other file under the watched folder, including subfolders, are
-                // ignored. The name is split on the backslash only.
+                // ignored.
                 if (path != "TicketCollector.xml") { return; }
                
 
