@@ -1,0 +1,131 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+using static BackEnd.Tests.TestSettings;
+
+namespace BackEnd.Tests
+{
+    public class TcpTests
+    {
+        [Fact]
+        public void TcpServerNew_frames_by_end_string_across_chunks_and_reports_disconnect()
+        {
+            int port = FreePort();
+            var server = new TcpServer_New.TcpServer_New { EndString = "\r\n" };
+            var got = new ConcurrentQueue<string>();
+            string gone = null;
+            TcpClient peer = null;
+            server.ReceiveEvent += (s, c) => got.Enqueue(s);
+            server.ConnectEvent += c => peer = c;
+            server.DisconnectEvent += s => gone = s;
+            server.StartListen(IPAddress.Loopback, port);
+            Thread.Sleep(500);
+            try
+            {
+                var client = new TcpBaseClient_New.TcpBaseClient_New { EndString = "\n" };
+                var fromServer = new ConcurrentQueue<string>();
+                client.ReceiveEvent += s => fromServer.Enqueue(s);
+                Assert.Equal(0, client.Init(null, "127.0.0.1", port, Encoding.UTF8));
+                Assert.Equal(0, client.StartReceive(1024));
+                client.Send(Encoding.UTF8.GetBytes("A\r"));
+                Thread.Sleep(300);
+                client.Send(Encoding.UTF8.GetBytes("\nB\r\n"));
+                Assert.True(WaitUntil(() => got.Count == 2));
+                Assert.Equal(new[] { "A\r\n", "B\r\n" }, got.ToArray());
+
+                Assert.True(WaitUntil(() => peer != null));
+                server.Send("x", peer);
+                server.Send("y\nz", peer);
+                Assert.True(WaitUntil(() => fromServer.Count == 1));
+                Assert.Equal("xy\n", fromServer.ToArray()[0]);
+
+                client.Close();
+                Assert.True(WaitUntil(() => gone != null));
+            }
+            finally { server.Dispose(); }
+        }
+
+        [Fact]
+        public void TcpServerNew_frames_by_length()
+        {
+            int port = FreePort();
+            var got = new ConcurrentQueue<string>();
+            var server = new TcpServer_New.TcpServer_New { MessageLength = 4 };
+            server.ReceiveEvent += (s, c) => got.Enqueue(s);
+            server.StartListen(IPAddress.Loopback, port);
+            Thread.Sleep(500);
+            try
+            {
+                var client = new TcpBaseClient_New.TcpBaseClient_New();
+                Assert.Equal(0, client.Init(null, "127.0.0.1", port, Encoding.UTF8));
+                client.Send(Encoding.UTF8.GetBytes("abcde"));
+                Thread.Sleep(200);
+                client.Send(Encoding.UTF8.GetBytes("fgh"));
+                Assert.True(WaitUntil(() => got.Count == 2));
+                Assert.Equal(new[] { "abcd", "efgh" }, got.ToArray());
+                client.Close();
+            }
+            finally { server.Dispose(); }
+        }
+
+        [Fact]
+        public void TcpBaseClientNew_reconnects_after_the_server_drops_it()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var client = new TcpBaseClient_New.TcpBaseClient_New { IsAutoConnect = true };
+            int connects = 0, disconnects = 0;
+            client.ConnectEvent += s => Interlocked.Increment(ref connects);
+            client.DisconnectEvent += s => Interlocked.Increment(ref disconnects);
+            try
+            {
+                Assert.Equal(0, client.Init(null, "127.0.0.1", port, Encoding.UTF8));
+                Assert.Equal(0, client.StartReceive(1024));
+                listener.AcceptTcpClient().Close();
+                Assert.True(WaitUntil(() => disconnects >= 1), "client saw no disconnect");
+                using (var second = listener.AcceptTcpClient())
+                {
+                    Assert.True(WaitUntil(() => connects >= 2), "client did not reconnect");
+                    client.Send(Encoding.UTF8.GetBytes("ijkl"));
+                    var buf = new byte[8];
+                    second.GetStream().ReadTimeout = 5000;
+                    Assert.Equal("ijkl", Encoding.UTF8.GetString(buf, 0, second.GetStream().Read(buf, 0, 8)));
+                }
+            }
+            finally { client.Close(); listener.Stop(); }
+        }
+
+        [Fact]
+        public void TcpServer_Server_frames_by_end_string_and_answers_the_client()
+        {
+            int port = FreePort();
+            var server = new TcpServer.Server { EndString = "#" };
+            var got = new ConcurrentQueue<string>();
+            server.ReceiveEvent += (s, c) => { got.Enqueue(s); server.Send("ok:" + s, c); };
+            server.StartListen(IPAddress.Loopback, port);
+            Thread.Sleep(500);
+            try
+            {
+                using (var c = new TcpClient("127.0.0.1", port))
+                {
+                    var st = c.GetStream();
+                    st.Write(Encoding.UTF8.GetBytes("12"), 0, 2);
+                    Thread.Sleep(300);
+                    st.Write(Encoding.UTF8.GetBytes("3#4"), 0, 3);
+                    Assert.True(WaitUntil(() => got.Count == 1));
+                    Assert.Equal("123#", got.ToArray()[0]);
+                    var buf = new byte[64];
+                    st.ReadTimeout = 5000;
+                    int n = st.Read(buf, 0, buf.Length);
+                    Assert.Equal("ok:123#", Encoding.UTF8.GetString(buf, 0, n));
+                }
+            }
+            finally { server.Dispose(); }
+        }
+    }
+}
