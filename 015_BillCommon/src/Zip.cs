@@ -28,11 +28,11 @@ namespace BillCommon
             // Tested after CreateDirectory, so an empty path there is passed to
             // Directory.CreateDirectory before this substitution.
             if (strDirectory == "") strDirectory = Directory.GetCurrentDirectory();
-            if (!strDirectory.EndsWith("\\")) strDirectory = strDirectory + "\\";
+            if (!strDirectory.EndsWith(Path.DirectorySeparatorChar.ToString())) strDirectory = strDirectory + Path.DirectorySeparatorChar;
             string baseFullPath = Path.GetFullPath(strDirectory);
             // The trailing separator makes the prefix test reject sibling folders such as "out2"
             // against "out".
-            if (!baseFullPath.EndsWith("\\")) baseFullPath = baseFullPath + "\\";
+            if (!baseFullPath.EndsWith(Path.DirectorySeparatorChar.ToString())) baseFullPath = baseFullPath + Path.DirectorySeparatorChar;
 
             using (ZipInputStream s = new ZipInputStream(File.OpenRead(zipedFile)))
             {
@@ -46,7 +46,7 @@ namespace BillCommon
                     pathToZip = theEntry.Name;
 
                     if (pathToZip != "")
-                        directoryName = Path.GetDirectoryName(pathToZip) + "\\";
+                        directoryName = Path.GetDirectoryName(pathToZip) + Path.DirectorySeparatorChar;
 
                     string fileName = Path.GetFileName(pathToZip);
 
@@ -100,7 +100,7 @@ namespace BillCommon
         private static bool IsInsideDirectory(string baseFullPath, string path)
         {
             string fullPath = Path.GetFullPath(path);
-            if (!fullPath.EndsWith("\\")) fullPath = fullPath + "\\";
+            if (!fullPath.EndsWith(Path.DirectorySeparatorChar.ToString())) fullPath = fullPath + Path.DirectorySeparatorChar;
             // Compared case-insensitively because Windows paths ignore case.
             return fullPath.StartsWith(baseFullPath, StringComparison.OrdinalIgnoreCase);
         }
@@ -157,13 +157,13 @@ namespace BillCommon
             //遍历所有的文件和目录
             foreach (string file in filenames)
             {
-                if (!filenamesList.Contains(file.Remove(0,file.LastIndexOf("\\")+1)))
+                if (!filenamesList.Contains(file.Remove(0,file.LastIndexOf(Path.DirectorySeparatorChar)+1)))
                 {
                     if (Directory.Exists(file))
                     {
                         string pPath = parentPath;
-                        pPath += file.Substring(file.LastIndexOf("\\") + 1);
-                        pPath += "\\";
+                        pPath += file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                        pPath += Path.DirectorySeparatorChar;
                         ZipSetp(file, s, pPath);
                     }
 
@@ -179,7 +179,7 @@ namespace BillCommon
                             fs.Read(buffer, 0, buffer.Length);
                             // The entry name is relative, e.g. parentPath "bin\\" and file "a.dll"
                             // give "bin\\a.dll".
-                            string tempFile = parentPath + file.Substring(file.LastIndexOf("\\") + 1);
+                            string tempFile = parentPath + file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             ZipEntry entry = new ZipEntry(tempFile);
 
                             entry.DateTime = DateTime.Now;

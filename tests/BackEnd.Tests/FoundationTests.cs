@@ -90,6 +90,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Zip_round_trips_a_folder()
+        {
+            var zip = typeof(BillCommon.HttpCnt).Assembly.GetType("BillCommon.Zip");
+            string dir = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "alpha");
+            File.WriteAllText(Path.Combine(dir, "sub", "b.txt"), "beta");
+            string file = dir + ".zip";
+            zip.GetMethod("ZipFileDirectory").Invoke(null, new object[] { dir, file });
+            string outDir = dir + "-out";
+            zip.GetMethod("UnZip").Invoke(null, new object[] { file, outDir, null, true, false });
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(outDir, "a.txt")));
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(outDir, "sub", "b.txt")));
+        }
+
+        [Fact]
         public void App_type_is_winform_outside_a_web_host()
         {
             Assert.Equal(TELSALIA.App.AppType.Winform, TELSALIA.App.App.AppType);

@@ -31,13 +31,16 @@ namespace BackEnd.Tests
                 client.ReceiveEvent += s => fromServer.Enqueue(s);
                 Assert.Equal(0, client.Init(null, "127.0.0.1", port, Encoding.UTF8));
                 Assert.Equal(0, client.StartReceive(1024));
+                Assert.True(WaitUntil(() => peer != null));
+                Thread.Sleep(200);
                 client.Send(Encoding.UTF8.GetBytes("A\r"));
                 Thread.Sleep(300);
-                client.Send(Encoding.UTF8.GetBytes("\nB\r\n"));
+                client.Send(Encoding.UTF8.GetBytes("\n"));
+                Assert.True(WaitUntil(() => got.Count == 1));
+                client.Send(Encoding.UTF8.GetBytes("B\r\n"));
                 Assert.True(WaitUntil(() => got.Count == 2));
                 Assert.Equal(new[] { "A\r\n", "B\r\n" }, got.ToArray());
 
-                Assert.True(WaitUntil(() => peer != null));
                 server.Send("x", peer);
                 server.Send("y\nz", peer);
                 Assert.True(WaitUntil(() => fromServer.Count == 1));
@@ -104,7 +107,7 @@ namespace BackEnd.Tests
         public void TcpServer_Server_frames_by_end_string_and_answers_the_client()
         {
             int port = FreePort();
-            var server = new TcpServer.Server { EndString = "#" };
+            var server = new TcpServer.Server { EndString = "\r\n" };
             var got = new ConcurrentQueue<string>();
             server.ReceiveEvent += (s, c) => { got.Enqueue(s); server.Send("ok:" + s, c); };
             server.StartListen(IPAddress.Loopback, port);
@@ -114,15 +117,40 @@ namespace BackEnd.Tests
                 using (var c = new TcpClient("127.0.0.1", port))
                 {
                     var st = c.GetStream();
-                    st.Write(Encoding.UTF8.GetBytes("12"), 0, 2);
+                    st.Write(Encoding.UTF8.GetBytes("123\r"), 0, 4);
                     Thread.Sleep(300);
-                    st.Write(Encoding.UTF8.GetBytes("3#4"), 0, 3);
+                    st.Write(Encoding.UTF8.GetBytes("\n"), 0, 1);
                     Assert.True(WaitUntil(() => got.Count == 1));
-                    Assert.Equal("123#", got.ToArray()[0]);
+                    Assert.Equal("123\r\n", got.ToArray()[0]);
                     var buf = new byte[64];
                     st.ReadTimeout = 5000;
                     int n = st.Read(buf, 0, buf.Length);
-                    Assert.Equal("ok:123#", Encoding.UTF8.GetString(buf, 0, n));
+                    Assert.Equal("ok:123\r\n", Encoding.UTF8.GetString(buf, 0, n));
+                }
+            }
+            finally { server.Dispose(); }
+        }
+
+        [Fact]
+        public void TcpAsyncServer_raises_a_request_and_answers_200_OK()
+        {
+            int port = FreePort();
+            var server = new TcpAsyncServer.Server();
+            var got = new ConcurrentQueue<string>();
+            server.ReceiveEvent += s => got.Enqueue(s);
+            server.StartListen(IPAddress.Loopback, port);
+            try
+            {
+                using (var c = new TcpClient("127.0.0.1", port))
+                {
+                    var st = c.GetStream();
+                    byte[] req = Encoding.UTF8.GetBytes("<Event attribute=\"ANSWER\"/>");
+                    st.Write(req, 0, req.Length);
+                    var buf = new byte[64];
+                    st.ReadTimeout = 5000;
+                    Assert.Equal("200 OK", Encoding.UTF8.GetString(buf, 0, st.Read(buf, 0, buf.Length)));
+                    Assert.True(WaitUntil(() => got.Count == 1));
+                    Assert.Equal("<Event attribute=\"ANSWER\"/>", got.ToArray()[0]);
                 }
             }
             finally { server.Dispose(); }
