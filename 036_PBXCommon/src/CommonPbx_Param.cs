@@ -465,14 +465,13 @@ namespace PBXCommon
                 }
                 if (!String.IsNullOrEmpty(param.Feedback_str))
                 {
-                    if (param.Feedback_str.IndexOf("[ID]") >= 0)
-                    {
-                        // This writes into the caller's param object, so "[ID]" is replaced only
-                        // on the first record. Later records reuse that first ID in their
-                        // feedback.
-                        param.Feedback_str = param.Feedback_str.Replace("[ID]", GetInfoByLocation(param.Bill_id_location, bill, "话单ID位置", false));
-                    }
                     feedback = param.Feedback_str;
+                    if (feedback.IndexOf("[ID]") >= 0)
+                    {
+                        // The caller's param keeps its "[ID]" template, so each record
+                        // acknowledges its own ID.
+                        feedback = feedback.Replace("[ID]", GetInfoByLocation(param.Bill_id_location, bill, "话单ID位置", false));
+                    }
                 }
                 else
                 {
@@ -724,13 +723,14 @@ namespace PBXCommon
                     if (!String.IsNullOrEmpty(param.Start_ampm_location))
                     {
                         string ampm = GetInfoByLocation(param.Start_ampm_location, bill, "AM/PM(开始)位置", isShowMessage);
-                        // Any text containing "P" counts as PM. 12 is added to the hour, so for
-                        // example "3" PM becomes "15". A non-numeric hour under PM becomes "12".
+                        // Any text containing "P" counts as PM. 12 is added to an hour below 12, so
+                        // for example "3" PM becomes "15" and "12" PM stays "12". A non-numeric hour
+                        // under PM becomes "12".
                         if (ampm == "PM" || ampm.Contains("P")) //PM
                         {
                             if (Int32.TryParse(GetInfoByLocation(param.Start_hour_location, bill, "时(结束)位置", isShowMessage).Trim(), out int ope))
                             {
-                                hour = (12 + ope).ToString();
+                                hour = (ope < 12 ? 12 + ope : ope).ToString();
                             }
                             else
                             {
@@ -778,7 +778,7 @@ namespace PBXCommon
                         {
                             if (Int32.TryParse(GetInfoByLocation(param.End_hour_location, bill, "时(结束)位置", isShowMessage).Trim(), out int ope))
                             {
-                                end_hour = 12 + ope;
+                                end_hour = ope < 12 ? 12 + ope : ope;
                             }
                             else
                             {
@@ -848,7 +848,8 @@ namespace PBXCommon
                             {
                                 // The seconds are multiplied by the factor but not carried into
                                 // minutes, so a product of 60 or more stays in the seconds part.
-                                seconds = (s * f).ToString();
+                                // They are padded to two digits like the hour and minute fields.
+                                seconds = (s * f).ToString().PadLeft(2, '0');
                             }
                         }
 

@@ -71,11 +71,11 @@ namespace PBXNEC
                             {
                                 if ((billDic[key].Substring(3, 4) == "IVOT") || (billDic[key].Substring(3, 4) == "IDOT") || (billDic[key].Substring(3, 4) == "POTW"))
                                 {
-                                    rec = originRecord.Replace("ITRS", "TORS");
+                                    rec = originRecord.Replace(originRecord.Substring(3, 4), "TORS");
                                 }
                                 else if ((billDic[key].Substring(3, 4) == "IVIN") || (billDic[key].Substring(3, 4) == "IDIN"))
                                 {
-                                    rec = originRecord.Replace("ITRS", "TIRS");
+                                    rec = originRecord.Replace(originRecord.Substring(3, 4), "TIRS");
                                 }
                                 else
                                 {

@@ -159,7 +159,7 @@ namespace PBXSTARNET
                                 // Values are written in property order with no names, so the
                                 // shared processor depends on the exchange always sending the same
                                 // key order.
-                                foreach (JProperty item in jsonData as JObject)
+                                foreach (JProperty item in (jsonData as JObject).Properties())
                                 {
                                     sb.AppendFormat("|{0}", item.Value);
                                 }
