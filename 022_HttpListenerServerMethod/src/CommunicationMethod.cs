@@ -281,6 +281,12 @@ namespace HttpListenerServerMethod
         /// <summary>
         /// 停止接收话单
         /// </summary>
+        public int DisposeCommunication()
+        {
+            listenerServer.Dispose();
+            return 0;
+        }
+
         public void StopReceiveBill()
         {
             try

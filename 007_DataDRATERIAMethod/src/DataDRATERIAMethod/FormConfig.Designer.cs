@@ -1,4 +1,4 @@
-namespace DataDRATERIAMethod
+namespace DataPBXMethod
 {
     partial class FormConfig
     {

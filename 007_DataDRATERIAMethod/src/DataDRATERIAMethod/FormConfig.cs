@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace DataDRATERIAMethod
+namespace DataPBXMethod
 {
     public partial class FormConfig : Form
     {
@@ -13,7 +13,7 @@ namespace DataDRATERIAMethod
         public FormConfig(string[] paramArray)
         {
             InitializeComponent();
-            if (paramArray != null && paramArray.Length > 3)
+            if (paramArray != null && paramArray.Length > 5)
             {
                 this.paramArray = paramArray;
                 if (paramArray[0] != null && paramArray[0].Length > 0)
@@ -39,8 +39,8 @@ namespace DataDRATERIAMethod
 
         public string[] GetCurrentConfig()
         {
-            // Without more than three stored entries, three blank entries are returned.
-            if (paramArray == null || paramArray.Length <= 3)
+            // Without all six stored entries, three blank entries are returned.
+            if (paramArray == null || paramArray.Length <= 5)
             {
                 if (paramArray == null) paramArray = new string[3];
                 paramArray[0] = "";
