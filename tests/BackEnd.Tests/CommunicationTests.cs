@@ -115,5 +115,26 @@ namespace BackEnd.Tests
             Assert.Equal(0, method.StartReceiveBill());
             Assert.Equal("数据库检测正常 启动成功", connect);
         }
+
+        [Fact]
+        public void HttpListenerServerMethod_in_UC_mode_logs_in_hands_on_the_token_and_logs_out()
+        {
+            using (var uc = new PbxWebApiStub.UcApiStub("admin", "pw123", StubCertificate, StubCertificatePassword))
+            {
+                string prefix = "http://127.0.0.1:" + FreePort() + "/cdr/";
+                ICommunication method = CdrHost.Program.LoadMethod("HttpListenerServerMethod");
+                var records = new ConcurrentQueue<string>();
+                method.GetOriginBillRecordEvent += s => records.Enqueue(s);
+                method.InitialCommunication(new[] { prefix, uc.Host, "", "admin", "pw123", "UC" });
+                Assert.Equal(0, method.StartReceiveBill());
+                Assert.Equal("&token&" + uc.Token, records.Single());
+                method.StopReceiveBill();
+                Assert.Equal(new[] { "login " + prefix, "logout" }, uc.Calls);
+
+                ICommunication wrong = CdrHost.Program.LoadMethod("HttpListenerServerMethod");
+                wrong.InitialCommunication(new[] { prefix, uc.Host, "", "admin", "nope", "UC" });
+                Assert.Equal(-1, wrong.StartReceiveBill());
+            }
+        }
     }
 }

@@ -20,6 +20,10 @@ namespace BackEnd.Tests
         public const string SshUser = "sftptest";
         public const string SshPassword = "sftptest_pw";
 
+        /// <summary>The certificate for localhost that the HTTPS stand-ins serve, signed by the CA .ci/setup makes trusted.</summary>
+        public const string StubCertificate = "/etc/backend-test/stub.pfx";
+        public const string StubCertificatePassword = "stub";
+
         public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
