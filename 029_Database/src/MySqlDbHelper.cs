@@ -1191,6 +1191,31 @@ namespace Database
 			return Open();
 		}
 		#endregion
+
+		#region 提交修改
+		/// <summary>
+		/// Writes the table's added, changed and deleted rows back through the adapter and its
+		/// command builder. Returns 1 when the recordset is not open and 2 on a failure.
+		/// </summary>
+		public override int Update()
+		{
+			if(!m_Opening)
+			{
+				return 1;
+			}
+			try
+			{
+				m_Da.Update(m_Dt);
+				m_LastException = null;
+				return 0;
+			}
+			catch(Exception ex)
+			{
+				m_LastException = ex;
+				return 2;
+			}
+		}
+		#endregion
 	}
 	#endregion
 

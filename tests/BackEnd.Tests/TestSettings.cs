@@ -1,28 +1,31 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
 namespace BackEnd.Tests
 {
-    /// <summary>The one place the tests take their connection settings from (made by .ci/setup).</summary>
+    /// <summary>The tests' connection settings, read from the one place they are kept: the tests' App.config.</summary>
     public static class TestSettings
     {
-        public const string DbHost = "127.0.0.1";
-        public const int DbPort = 3306;
-        public const string DbName = "backend_test";
-        public const string DbUser = "backend";
-        public const string DbPassword = "backend_pw";
-        public static readonly string MySqlConnString = "server=" + DbHost + ";port=" + DbPort + ";database=" + DbName + ";uid=" + DbUser + ";pwd=" + DbPassword + ";charset=utf8mb4";
+        static string Get(string key) { return ConfigurationManager.AppSettings[key]; }
 
-        public const string SshHost = "127.0.0.1";
-        public const int SshPort = 2222;
-        public const string SshUser = "sftptest";
-        public const string SshPassword = "sftptest_pw";
+        public static readonly string DbHost = Get("DataBaseIP");
+        public static readonly int DbPort = int.Parse(Get("Port"));
+        public static readonly string DbName = Get("DataBaseName");
+        public static readonly string DbUser = Get("DataBaseUser");
+        public static readonly string DbPassword = Get("DataBasePassword");
+        public static readonly string MySqlConnString = "server=" + DbHost + ";port=" + DbPort + ";database=" + DbName + ";uid=" + DbUser + ";pwd=" + DbPassword + ";charset=utf8;pooling=false";
+
+        public static readonly string SshHost = DbHost;
+        public static readonly int SshPort = int.Parse(Get("SshPort"));
+        public static readonly string SshUser = Get("SshUser");
+        public static readonly string SshPassword = Get("SshPassword");
 
         /// <summary>The certificate for localhost that the HTTPS stand-ins serve, signed by the CA .ci/setup makes trusted.</summary>
-        public const string StubCertificate = "/etc/backend-test/stub.pfx";
-        public const string StubCertificatePassword = "stub";
+        public static readonly string StubCertificate = Get("StubCertificate");
+        public static readonly string StubCertificatePassword = Get("StubCertificatePassword");
 
         public static int FreePort()
         {
