@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
-using TELSALIA.BillCommon.Models.CustomModel.ConstValue;
 using Aladdin.HASP;
 using System.Xml;
 using TELSALIA.BillCommon.Models.CustomModel.Enums;
-using TELSALIA.BillCommon.Models.CustomModel.PublicModels;
 
 namespace SafeNetAuthorized
 {
