@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using TELSALIA.BillCommon.Models.CustomModel.Enums;
 
 namespace TELSALIA.BillCommon.BusinessLogic.Common
 {
@@ -46,6 +48,39 @@ namespace TELSALIA.BillCommon.BusinessLogic.Common
                 }
                 return sb.ToString();
             }
+        }
+
+        /// <summary>
+        /// 界面文字的繁体与英文：MenuLabels.txt中每行“简体|繁体|英文”
+        /// </summary>
+        private static Dictionary<string, string[]> labels;
+
+        /// <summary>
+        /// 把简体的界面文字转换为繁体或英文；表中没有的文字原样返回
+        /// </summary>
+        public static string ChineseConverter_Method(string text, LanguageTypeENUM languageType)
+        {
+            if (labels == null)
+            {
+                Dictionary<string, string[]> table = new Dictionary<string, string[]>();
+                using (Stream stream = typeof(CommMethod).Assembly.GetManifestResourceStream("TELSALIA.BillCommon.BusinessLogic.MenuLabels.txt"))
+                using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+                {
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        string[] columns = line.Split('|');
+                        table[columns[0]] = columns;
+                    }
+                }
+                labels = table;
+            }
+            string[] row;
+            if (text == null || !labels.TryGetValue(text, out row))
+            {
+                return text;
+            }
+            return languageType == LanguageTypeENUM.繁体 ? row[1] : row[2];
         }
     }
 }
