@@ -183,9 +183,9 @@ namespace ExcelExport
                             {
                                 xf.Format = StandardFormats.General;
                             }
-                            // Table row indices are 0-based and Excel rows are 1-based, and row 1
-                            // holds the header, hence the +2.
-                            cells.Add(iRow + 2, iColumn + 1, value, xf);   
+                            // Rows are counted within the sheet: table row indices are 0-based,
+                            // Excel rows are 1-based and row 1 holds the header, hence the +2.
+                            cells.Add(iRow - pagesize * (iSheet - 1) + 2, iColumn + 1, value, xf);   
                         }
                     }
                 }

@@ -68,7 +68,7 @@ namespace ExcelImport
                                     {
                                         obj = null;
                                     }
-                                    cells.Add(i + 2, k + 1, obj);
+                                    cells.Add(i - maxRows * (sheetI - 1) + 2, k + 1, obj);
                                 }
                             }
                         }

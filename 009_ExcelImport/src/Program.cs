@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Configuration;
 using System.Data.SqlClient;
 
 using FactoryDataBase;
@@ -23,8 +24,11 @@ namespace ExcelImport
             ImportStandard importStd = new ImportStandard();
             importStd.ImportTableName = "communication_company";
             // CreateDataBase picks the implementation by this name string.
-            importStd.database = DataBaseFactory.CreateDataBase("SqlServerData");
-            importStd.database.initial("192.168.6.60", "NewBill", "sa", "<password>", 3306);
+            // The database kind and connection come from App.config (DataType, DataBaseIP, Port,
+            // DataBaseName, DataBaseUser, DataBasePassword).
+            importStd.database = DataBaseFactory.CreateDataBase(ConfigurationManager.AppSettings["DataType"]);
+            importStd.database.initial(ConfigurationManager.AppSettings["DataBaseIP"], ConfigurationManager.AppSettings["DataBaseName"],
+                ConfigurationManager.AppSettings["DataBaseUser"], ConfigurationManager.AppSettings["DataBasePassword"], int.Parse(ConfigurationManager.AppSettings["Port"]));
             // This is the value in effect when the form is built.
             importStd.ImportTableName = "charge_scheme";
             importStd.ImportName = "资费方案";
