@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using Newtonsoft.Json.Linq;
 using TELSALIA.BillCommon.Models.CustomModel.Enums;
 
 namespace TELSALIA.BillCommon.BusinessLogic.Common
@@ -47,6 +49,38 @@ namespace TELSALIA.BillCommon.BusinessLogic.Common
                     sb.Append(b.ToString("x2"));
                 }
                 return sb.ToString();
+            }
+        }
+
+        /// <summary>
+        /// JSON对象第一层中key的值，没有时为null
+        /// </summary>
+        public static string JsonString(string json, string key)
+        {
+            JToken value = JObject.Parse(json)[key];
+            return value == null ? null : value.ToString();
+        }
+
+        /// <summary>
+        /// 程序配置文件appSettings中key的值
+        /// </summary>
+        public static string GetConfigValue(string key)
+        {
+            return ConfigurationManager.AppSettings[key];
+        }
+
+        /// <summary>
+        /// 在程序目录Log\pathName下按天的文件“name日期.txt”中追加一行
+        /// </summary>
+        public static void LogWriteFunc(string name, string str, string pathName)
+        {
+            System.Diagnostics.Debug.WriteLine(str);
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format(@"Log\{0}", pathName));
+            Directory.CreateDirectory(path);
+            string fileName = string.Format("{0}{1}.txt", name, DateTime.Now.ToString("yyyy-MM-dd"));
+            using (StreamWriter sw = new StreamWriter(path + "\\" + fileName, true))
+            {
+                sw.WriteLine(str);
             }
         }
 
