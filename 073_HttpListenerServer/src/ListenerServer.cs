@@ -19,7 +19,7 @@ namespace HttpListenerServer
 
         public event Action<string> ConnectEvent;
 
-        private HttpListener listener;
+        private volatile HttpListener listener;
 
         /// <summary>
         /// 开始监听，prefix如 http://127.0.0.1:8080/cdr/
@@ -42,7 +42,8 @@ namespace HttpListenerServer
         private void Listen(object state)
         {
             HttpListener current = (HttpListener)state;
-            while (current.IsListening)
+            // Dispose (or a later StartListen) replaces the listener, which ends this thread.
+            while (current == listener)
             {
                 try
                 {
@@ -62,7 +63,7 @@ namespace HttpListenerServer
                 catch (Exception ex)
                 {
                     // 停止监听时GetContext抛出的异常不再上报
-                    if (current.IsListening && ExceptionEvent != null)
+                    if (current == listener && ExceptionEvent != null)
                     {
                         ExceptionEvent(ex);
                     }
@@ -72,10 +73,11 @@ namespace HttpListenerServer
 
         public void Dispose()
         {
-            if (listener != null)
+            HttpListener current = listener;
+            listener = null;
+            if (current != null)
             {
-                listener.Close();
-                listener = null;
+                current.Close();
             }
         }
     }

@@ -95,17 +95,31 @@ namespace BackEnd.Tests
         [Fact]
         public void DataToExcel_writes_the_table_and_sends_it_to_the_web_response()
         {
+            // With an HttpContext, Mono's System.Web installs the web configuration for the whole AppDomain:
+            // the export runs in an AppDomain of its own so that the other tests keep reading their App.config.
             string file = Temp("web.xls");
-            var output = new StringWriter();
-            // Mono's ConfigurationManager reads the web configuration while an HttpContext is current:
-            // the tests' own settings are read before one is made.
-            Assert.NotNull(DbHost);
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/export", ""), new HttpResponse(output));
-            var excel = new TELSALIA.Web.ExcelLib.DataToExcel(Path.GetDirectoryName(file), "web.xls");
-            try { excel.CreateExcel(Table(3)); }
+            AppDomain web = AppDomain.CreateDomain("web export", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                web.SetData("file", file);
+                web.DoCallBack(ExportInWebContext);
+                Assert.Equal("application/octet-stream", web.GetData("sent"));
+                // Read before the AppDomain ends: DataToExcel's finalizer deletes the file it sent.
+                Assert.Equal("ext,seconds,fee,note\n801,1,0.15,\n802,2,0.25,n2\n803,3,0.35,n3", web.GetData("rows"));
+            }
+            finally { AppDomain.Unload(web); }
+        }
+
+        static void ExportInWebContext()
+        {
+            string file = (string)AppDomain.CurrentDomain.GetData("file");
+            var output = new MemoryStream();
+            var response = new HttpResponse(new StreamWriter(output));
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/export", ""), response);
+            try { new TELSALIA.Web.ExcelLib.DataToExcel(Path.GetDirectoryName(file), Path.GetFileName(file)).CreateExcel(Table(3)); }
             catch (ThreadAbortException) { Thread.ResetAbort(); }
-            finally { HttpContext.Current = null; }
-            Assert.Equal(new[] { "ext,seconds,fee,note", "801,1,0.15,", "802,2,0.25,n2", "803,3,0.35,n3" }, Read(file)[0]);
+            AppDomain.CurrentDomain.SetData("sent", response.ContentType);
+            AppDomain.CurrentDomain.SetData("rows", string.Join("\n", Read(file)[0]));
         }
 
         [Fact]
