@@ -28,5 +28,9 @@ namespace RTBILLOCXLib
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(3)]
 		public virtual extern int Test();
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_GenBill(_DRTBillOCXEvents_GenBillEventHandler eventHandler);
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_GenBill(_DRTBillOCXEvents_GenBillEventHandler eventHandler);
 	}
 }

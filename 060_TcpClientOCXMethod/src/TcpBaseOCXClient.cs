@@ -381,7 +381,9 @@ namespace TcpClientOCXMethod
                         short calltime_h = Int16.Parse(parameters[2]);
                         short calltime_m = Int16.Parse(parameters[3]);
                         string info = (parameters[4]);
-                        axbill1.cmdSetMorningCall(phoneNo, calltime_h, calltime_m, info);
+                        // The control takes the extension (as ID and destination) and the wake-up
+                        // time as one "HH:mm" string.
+                        axbill1.cmdSetMorningCall(phoneNo, 0, phoneNo, calltime_h.ToString("00") + ":" + calltime_m.ToString("00"));
                     }
                     else if (parameters[0].Equals("3"))
                     {
