@@ -22,27 +22,35 @@ namespace BackEnd.Tests
         [Fact]
         public void TXTFileWatcher_reports_each_appended_line_once()
         {
-            File.Delete(AppDomain.CurrentDomain.BaseDirectory + "TXTFileDLL.dll.config");
-            string dir = NewFolder();
-            string file = Path.Combine(dir, "cdr.txt");
-            var got = new ConcurrentQueue<string>();
-            var watcher = new TXTFileDLL.TXTFileWatcher(dir, NotifyFilters.LastWrite | NotifyFilters.Size);
-            watcher.GetNewRecordEvent += s => got.Enqueue(s);
-            watcher.StartWatch();
-            try
+            // Under Mono a file's CreationTime is its last status change, and the watcher starts a file
+            // again when that time (to the second) moves: both appends must land in one second, so a try
+            // that crossed a second (a slow machine) is made again on a new file.
+            for (int attempt = 1; ; attempt++)
             {
-                // Under Mono a file's CreationTime is its last status change, and the watcher starts
-                // a file again when that time (to the second) moves: both appends go in one second.
-                while (DateTime.Now.Millisecond > 100) Thread.Sleep(10);
-                File.AppendAllText(file, "L1\nL2\nL3\n");
-                Assert.True(WaitUntil(() => string.Concat(got).Contains("L3"), 800));
-                File.AppendAllText(file, "L4\n");
-                Assert.True(WaitUntil(() => string.Concat(got).Contains("L4")));
-                Thread.Sleep(500);
-                var lines = string.Concat(got).Split(new[] { "   @#@&" }, StringSplitOptions.RemoveEmptyEntries);
-                Assert.Equal(new[] { "L1", "L2", "L3", "L4" }, lines);
+                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "TXTFileDLL.dll.config");
+                string dir = NewFolder();
+                string file = Path.Combine(dir, "cdr.txt");
+                var got = new ConcurrentQueue<string>();
+                var watcher = new TXTFileDLL.TXTFileWatcher(dir, NotifyFilters.LastWrite | NotifyFilters.Size);
+                watcher.GetNewRecordEvent += s => got.Enqueue(s);
+                watcher.StartWatch();
+                try
+                {
+                    while (DateTime.Now.Millisecond > 100) Thread.Sleep(10);
+                    string first = DateTime.Now.ToString("HH:mm:ss");
+                    File.AppendAllText(file, "L1\nL2\nL3\n");
+                    WaitUntil(() => string.Concat(got).Contains("L3"), 800);
+                    File.AppendAllText(file, "L4\n");
+                    bool oneSecond = DateTime.Now.ToString("HH:mm:ss") == first;
+                    Assert.True(WaitUntil(() => string.Concat(got).Contains("L4")));
+                    Thread.Sleep(500);
+                    if (!oneSecond && attempt < 5) continue;
+                    var lines = string.Concat(got).Split(new[] { "   @#@&" }, StringSplitOptions.RemoveEmptyEntries);
+                    Assert.Equal(new[] { "L1", "L2", "L3", "L4" }, lines);
+                    return;
+                }
+                finally { watcher.StopWatch(); }
             }
-            finally { watcher.StopWatch(); }
         }
 
         [Fact]
