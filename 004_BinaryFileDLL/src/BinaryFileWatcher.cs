@@ -613,8 +613,7 @@ namespace BinaryFileDLL
                             // result.
                             for (int k = 7; k >= 0; k--)
                             {
-                                result += (andNum2 & 1);
-                                andNum2 >>= 1;
+                                result += ((andNum2 >> k) & 1);
                             }
                             convertRecords[i] = result;
                         }

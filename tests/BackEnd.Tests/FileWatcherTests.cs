@@ -59,15 +59,15 @@ namespace BackEnd.Tests
             string dir = NewFolder();
             string file = Path.Combine(dir, "bill.dat");
             var got = new ConcurrentQueue<string>();
-            var watcher = new BinaryFileDLL.BinaryFileWatcher(dir, NotifyFilters.LastWrite | NotifyFilters.Size, 5, "8,8W3,16E,4[2]C");
+            var watcher = new BinaryFileDLL.BinaryFileWatcher(dir, NotifyFilters.LastWrite | NotifyFilters.Size, 6, "8,8W3,16E,4[2]C,8A15");
             watcher.configFile = Path.Combine(dir, "positions.config");
             watcher.GetNewRecordEvent += s => got.Enqueue(s);
             watcher.StartWatch(file);
             try
             {
-                using (var fs = new FileStream(file, FileMode.Append)) fs.Write(new byte[] { 0x01, 0x02, 0x34, 0x12, 0x12 }, 0, 5);
+                using (var fs = new FileStream(file, FileMode.Append)) fs.Write(new byte[] { 0x01, 0x02, 0x34, 0x12, 0x12, 0x3C }, 0, 6);
                 Assert.True(WaitUntil(() => got.Count >= 1));
-                Assert.Equal("1,002,4660,12,", got.First());
+                Assert.Equal("1,002,4660,12,12,", got.First());
             }
             finally { watcher.StopWatch(); }
         }
