@@ -228,11 +228,11 @@ namespace TcpClientOCXMethod
         /// <returns></returns>
         public int StartReceive()
         {
-            // When not initialised, only the axbill1 branch attempts a reconnect. Otherwise it
-            // reports a disconnect and returns -1.
+            // When not initialised, only the axRTBillOCX1 branch (exchanges other than 中兴)
+            // attempts a reconnect. Otherwise it reports a disconnect and returns -1.
             if (!isInit)
             {
-                if (PBXName == "中兴")
+                if (PBXName != "中兴")
                 {
                     axRTBillOCX1.Close();
                     int val = axRTBillOCX1.Connect(IPAddress);
@@ -338,7 +338,7 @@ namespace TcpClientOCXMethod
         {
             isStart = false;
             isClosed = true;
-            if (PBXName != "中兴")
+            if (PBXName == "中兴")
             {
                 axbill1.logout();
             }

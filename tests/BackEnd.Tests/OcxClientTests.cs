@@ -29,13 +29,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void RTBillOCX_bills_reach_the_method_as_record_lines()
+        public void RTBillOCX_bills_reach_the_method_as_record_lines_until_it_is_closed()
         {
             TcpClientOCXMethod.TcpBaseOCXClient client;
             ICommunication method = Method(out client);
             var control = new RTBillControl();
             var ax = ControlTests.Field<AxRTBILLOCXLib.AxRTBillOCX>(client, "axRTBillOCX1");
             Plug(ax, control);
+            var zte = new BillControl();
+            Plug(ControlTests.Field<Axbill2.Axbill>(client, "axbill1"), zte);
             var records = new ConcurrentQueue<string>();
             string connect = null;
             method.GetOriginBillRecordEvent += s => records.Enqueue(s);
@@ -46,16 +48,22 @@ namespace BackEnd.Tests
             Assert.Contains("127.0.0.1", connect);
             new AxRTBILLOCXLib.AxRTBillOCXEventMulticaster(ax).GenBill(1, "801", "13800000000", "t1", "t2", 65, 1, 3, 4);
             Assert.Equal("1,801,13800000000,t1,t2,65,1,3,4,", records.Single());
+
+            method.StopReceiveBill();
+            Assert.Null(control.ConnectedTo);
+            Assert.Empty(zte.Commands);
         }
 
         [Fact]
-        public void Bill_control_logs_in_hands_on_bills_reports_a_failed_login_and_sets_a_wake_up_call()
+        public void Bill_control_logs_in_hands_on_bills_reports_a_failed_login_sets_a_wake_up_call_and_logs_out()
         {
             TcpClientOCXMethod.TcpBaseOCXClient client;
             ICommunication method = Method(out client);
             var control = new BillControl();
             var ax = ControlTests.Field<Axbill2.Axbill>(client, "axbill1");
             Plug(ax, control);
+            var rtBill = new RTBillControl { ConnectedTo = "10.0.0.9" };
+            Plug(ControlTests.Field<AxRTBILLOCXLib.AxRTBillOCX>(client, "axRTBillOCX1"), rtBill);
             var records = new ConcurrentQueue<string>();
             string connect = null, disconnect = null;
             method.GetOriginBillRecordEvent += s => records.Enqueue(s);
@@ -78,6 +86,10 @@ namespace BackEnd.Tests
             string description = "密码错误";
             events.loginErr(2, ref description);
             Assert.Contains("失败", disconnect);
+
+            method.StopReceiveBill();
+            Assert.Equal("logout", control.Commands.Last());
+            Assert.Equal("10.0.0.9", rtBill.ConnectedTo);
         }
 
         [Fact]
