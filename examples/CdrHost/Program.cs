@@ -17,6 +17,7 @@ namespace CdrHost
     /// </summary>
     public static class Program
     {
+        [STAThread]
         public static int Main(string[] args)
         {
             if (args.Length < 4)
