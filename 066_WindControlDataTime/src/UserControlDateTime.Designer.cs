@@ -45,6 +45,7 @@ namespace WindControlDataTime
             this.dtpEndTime.Size = new System.Drawing.Size(106, 21);
             this.dtpEndTime.TabIndex = 21;
             this.dtpEndTime.ValueChanged += new System.EventHandler(this.dtpEndTime_ValueChanged);
+            this.dtpEndTime.Leave += new System.EventHandler(this.dtpEndTime_Leave);
             // 
             // cboTimeType
             // 
@@ -77,6 +78,7 @@ namespace WindControlDataTime
             this.dtpStartTime.Size = new System.Drawing.Size(106, 21);
             this.dtpStartTime.TabIndex = 19;
             this.dtpStartTime.ValueChanged += new System.EventHandler(this.dtpStartTime_ValueChanged);
+            this.dtpStartTime.Leave += new System.EventHandler(this.dtpStartTime_Leave);
             // 
             // timer1
             // 

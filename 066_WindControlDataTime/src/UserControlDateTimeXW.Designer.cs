@@ -46,6 +46,7 @@ namespace WindControlDataTime
             this.dtpEndTime.Size = new System.Drawing.Size(140, 26);
             this.dtpEndTime.TabIndex = 25;
             this.dtpEndTime.ValueChanged += new System.EventHandler(this.dtpEndTime_ValueChanged);
+            this.dtpEndTime.Leave += new System.EventHandler(this.dtpEndTime_Leave);
             // 
             // cboTimeType
             // 
@@ -80,6 +81,7 @@ namespace WindControlDataTime
             this.dtpStartTime.Size = new System.Drawing.Size(140, 26);
             this.dtpStartTime.TabIndex = 24;
             this.dtpStartTime.ValueChanged += new System.EventHandler(this.dtpStartTime_ValueChanged);
+            this.dtpStartTime.Leave += new System.EventHandler(this.dtpStartTime_Leave);
             // 
             // timer1
             // 
