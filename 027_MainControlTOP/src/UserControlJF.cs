@@ -256,6 +256,7 @@ namespace MainControlTOP
             cms.Items.Add(str2, null, 固话信息库ToolStripMenuItem_Click);
             cms.Items.Add(str3, null, 手机信息库ToolStripMenuItem_Click);
             cms.Items.Add(str4, null, 数据库维护ToolStripMenuItem_Click);
+            cms.Items.Add(str5, null, 语言设置ToolStripMenuItem_Click);
             cms.ForeColor = Color.FromArgb(0, 21, 110);
             cms.Show(sender as Button, (sender as Button).PointToClient(Cursor.Position), ToolStripDropDownDirection.BelowRight);
         }

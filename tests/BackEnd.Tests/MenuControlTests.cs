@@ -33,6 +33,11 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "电话号码变换", "话单过滤" }, OpenMenu(jf, "btnCDRCL"));
             Assert.Equal(new[] { "電話號碼變換", "話單過濾" }, OpenMenu(new UserControlJF { LanguageType = "繁体" }, "btnCDRCL"));
             Assert.Equal(new[] { "Phone Number Conversion", "CDR Filter" }, OpenMenu(new UserControlJF { LanguageType = "英文" }, "btnCDRCL"));
+            var system = new UserControlJF { LanguageType = "" };
+            system.eventFrom += v => raised = v;
+            Assert.Equal("语言设置", OpenMenu(system, "btnXTCS").Last());
+            ControlTests.Field<ContextMenuStrip>(system, "cms").Items[4].PerformClick();
+            Assert.Equal(JFENUM.语言设置, raised);
         }
 
         [Fact]
