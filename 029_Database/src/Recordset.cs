@@ -56,11 +56,14 @@ namespace Database
       for(int i = m_Dt.Rows.Count - 1; i >= 0; i--)
       {
         row = m_Dt.Rows[i];
+        if(row.RowState == DataRowState.Deleted)
+          continue;
         if(row.RowState != DataRowState.Added)
         {
           row.Delete();
         }
-        m_Dt.Rows.Remove(row);
+        else
+          m_Dt.Rows.Remove(row);
       }
 
       return Refresh();
@@ -99,7 +102,8 @@ namespace Database
       {
         row.Delete();
       }
-      m_Dt.Rows.Remove(row);
+      else
+        m_Dt.Rows.Remove(row);
 
       return Refresh();
     }
@@ -131,7 +135,8 @@ namespace Database
         {
           row.Delete();
         }
-        m_Dt.Rows.Remove(row);
+        else
+          m_Dt.Rows.Remove(row);
       }
 
       return Refresh();
@@ -408,7 +413,7 @@ namespace Database
       {
         if(!m_Opening)
           return 0;
-        return m_Dt.Rows.Count;
+        return m_Dt.Select().Length;
       }
     }
 

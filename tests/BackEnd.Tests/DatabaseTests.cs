@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Database;
@@ -62,6 +63,8 @@ namespace BackEnd.Tests
             trans.ExecuteSQL("DELETE FROM " + table + " WHERE id=3");
             trans.RollbackTrans();
             Assert.Equal(3, MySqlDatabase.GetDataTable("SELECT * FROM " + table, MySqlConnString).Rows.Count);
+            Assert.Equal(3, Convert.ToInt32(MySqlDatabase.GetUpDownPrimaryValue(table, "id", "2", "", UpDownType.UP, MySqlConnString)));
+            Assert.Equal(1, Convert.ToInt32(MySqlDatabase.GetUpDownPrimaryValue(table, "id", "2", "", UpDownType.Down, MySqlConnString)));
 
             var rs = new MySqlRecordset();
             Assert.Equal(0, rs.Open("SELECT id, name FROM " + table + " ORDER BY id", MySqlConnString));
@@ -70,11 +73,28 @@ namespace BackEnd.Tests
             Assert.Equal("two", rs.CurRow["name"]);
             rs.CurRow["name"] = "edited";
             Assert.Equal(0, rs.Update());
+            rs.MoveFirst();
+            Assert.Equal(0, rs.Delete());
+            Assert.Equal(2, rs.AllCount);
+            rs.MoveFirst();
+            Assert.Equal(2, Convert.ToInt32(rs.CurRow["id"]));
+            Assert.Equal(0, rs.Update());
             rs.Close();
             Assert.Equal("edited", MySqlExecuter.ExecuteScalar(MySqlConnString, "SELECT name FROM " + table + " WHERE id=2"));
+            Assert.Equal(new[] { 2, 3 }, MySqlDatabase.GetDataTable("SELECT id FROM " + table, MySqlConnString).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["id"])));
+        }
 
-            Assert.Equal(3, Convert.ToInt32(MySqlDatabase.GetUpDownPrimaryValue(table, "id", "2", "", UpDownType.UP, MySqlConnString)));
-            Assert.Equal(1, Convert.ToInt32(MySqlDatabase.GetUpDownPrimaryValue(table, "id", "2", "", UpDownType.Down, MySqlConnString)));
+        [Fact]
+        public void ExecuteSQL_with_an_operation_type_writes_its_audit_row()
+        {
+            Assert.Equal(0, MySqlExecuter.ExecuteSQL(MySqlConnString, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "S_U_OPERATELOG.sql"))));
+            string table = NewTable(1);
+            string machine = Guid.NewGuid().ToString("N");
+            Assert.Equal(0, MySqlExecuter.ExecuteSQL(MySqlConnString, "DELETE FROM " + table, "删除", table, "admin", "127.0.0.1", machine));
+            var log = MySqlDatabase.GetDataTable("SELECT * FROM S_U_OPERATELOG WHERE OPMACHNAME = '" + machine + "'", MySqlConnString).Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "DELETE FROM " + table, "admin", "删除", table, "删除" + table + "中的记录", "127.0.0.1" },
+                new[] { "OPERATION", "OUSER", "OPTYPE", "OPTABLE", "OPDESC", "OPIP" }.Select(c => log[c]));
+            Assert.True(DateTime.Now - (DateTime)log["ODATE"] < TimeSpan.FromMinutes(1));
         }
 
         [Fact]
