@@ -91,7 +91,7 @@ namespace BackEnd.Tests
             string table = NewTable(1);
             string machine = Guid.NewGuid().ToString("N");
             Assert.Equal(0, MySqlExecuter.ExecuteSQL(MySqlConnString, "DELETE FROM " + table, "删除", table, "admin", "127.0.0.1", machine));
-            var log = MySqlDatabase.GetDataTable("SELECT * FROM S_U_OPERATELOG WHERE OPMACHNAME = '" + machine + "'", MySqlConnString).Rows.Cast<DataRow>().Single();
+            var log = MySqlDatabase.GetDataTable("SELECT * FROM S_U_OPERATELOG WHERE OPMACHNAME = @machine", MySqlConnString, new MySql.Data.MySqlClient.MySqlParameter("@machine", machine)).Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "DELETE FROM " + table, "admin", "删除", table, "删除" + table + "中的记录", "127.0.0.1" },
                 new[] { "OPERATION", "OUSER", "OPTYPE", "OPTABLE", "OPDESC", "OPIP" }.Select(c => log[c]));
             Assert.True(DateTime.Now - (DateTime)log["ODATE"] < TimeSpan.FromMinutes(1));
