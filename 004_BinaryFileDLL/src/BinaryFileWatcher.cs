@@ -388,7 +388,7 @@ namespace BinaryFileDLL
                     //进行到这步说明文件成功打开
                     isOpen = true;
                 }
-                catch
+                catch (Exception ex)
                 {
                     if (br != null)
                     {
@@ -398,6 +398,17 @@ namespace BinaryFileDLL
                     {
                         fs.Close();
                     }
+                    // A file held by its writer is tried again after a pause; a file that is gone or
+                    // a stored index that is not a number ends this read.
+                    if (!(ex is IOException) || !File.Exists(e.FullPath))
+                    {
+                        if (ExceptionEvent != null)
+                        {
+                            ExceptionEvent(ex);
+                        }
+                        return;
+                    }
+                    System.Threading.Thread.Sleep(100);
                 }
             }
 
