@@ -293,6 +293,7 @@ namespace ExcelImport
     /// <summary>
     /// 外键关系实体类
     /// </summary>
+    [Serializable]
     public class DataExist
     {
         /// <summary>
