@@ -266,7 +266,11 @@ namespace FactoryDataBase
                 {
                     DataSet ds = new DataSet();
                     OleDbCommand cmd = new OleDbCommand(OleDb, Connection);
-                    if (parameters != null) { cmd.Parameters.AddRange(GetParamList(parameters)); }
+                    if (parameters != null)
+                    {
+                        cmd.Parameters.AddRange(GetParamList(parameters));
+                        if (currPage != 1 && !string.IsNullOrEmpty(condition)) { cmd.Parameters.AddRange(GetParamList(parameters)); }
+                    }
                     OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
                     adapter.Fill(ds);
                     return ds.Tables[0];
@@ -318,7 +322,11 @@ namespace FactoryDataBase
                     OleDb += " ORDER BY " + orderField;
                     DataSet ds = new DataSet();
                     OleDbCommand cmd = new OleDbCommand(OleDb, Connection);
-                    if (parameters != null) { cmd.Parameters.AddRange(GetParamList(parameters)); }
+                    if (parameters != null)
+                    {
+                        cmd.Parameters.AddRange(GetParamList(parameters));
+                        if (currPage != 1 && !string.IsNullOrEmpty(condition)) { cmd.Parameters.AddRange(GetParamList(parameters)); }
+                    }
                     OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
                     adapter.Fill(ds);
                     return ds.Tables[0];
@@ -414,7 +422,8 @@ namespace FactoryDataBase
                 }
                 else
                 {
-                    sql = sql + " AND " + this.GetCombineSQL(likeParam);
+                    string likeSql = this.GetCombineSQL(likeParam);
+                    if (!string.IsNullOrEmpty(likeSql)) { sql = sql + " AND " + likeSql; }
                 }
                 using (OleDbConnection conn = new OleDbConnection(connStr))
                 {
