@@ -400,7 +400,8 @@ namespace FactoryDataBase
         public DataTable ExecuteShemaTableName(bool isLog)
         {
             DataTable dt = ExecuteQuery("show tables", null, isLog);
-            dt.Columns[0].ColumnName = "TABLE_NAME";
+            if (dt != null)
+                dt.Columns[0].ColumnName = "TABLE_NAME";
             return dt;
         }
 
@@ -547,10 +548,16 @@ namespace FactoryDataBase
             if (connTrans == null)
                 return;
 
-            transaction.Rollback();
-            connTrans.Close();
-            transaction = null;
-            connTrans = null;
+            try
+            {
+                transaction.Rollback();
+            }
+            finally
+            {
+                connTrans.Close();
+                transaction = null;
+                connTrans = null;
+            }
         }
 
         public object ExecuteScalarTrans(string sql, Dictionary<string, object> parameters, bool isLog)
