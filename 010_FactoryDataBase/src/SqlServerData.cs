@@ -434,6 +434,8 @@ namespace FactoryDataBase
         public DataTable ExecuteShemaTableName(bool isLog)
         {
             DataTable dt = ExecuteQuery("select name from sysobjects where xtype='U' and uid=1", null, isLog);
+            if (dt == null)
+                return null;
             dt.Columns["name"].ColumnName = "TABLE_NAME";
             return dt;
         }
@@ -442,9 +444,9 @@ namespace FactoryDataBase
         {
             try
             {
-                if (sql.IndexOf("WHERE", StringComparison.CurrentCultureIgnoreCase) == -1)
-                    sql = sql + GetCombineSQL(likeParam);
-                else
+                if (sql.IndexOf("WHERE", StringComparison.CurrentCultureIgnoreCase) == -1 && likeParam.Count > 0)
+                    sql = sql + " WHERE " + GetCombineSQL(likeParam);
+                else if (likeParam.Count > 0)
                     sql = sql + " AND " + GetCombineSQL(likeParam);
 
                 using (SqlConnection conn = new SqlConnection(connStr))
@@ -595,10 +597,16 @@ namespace FactoryDataBase
         {
             if (connTrans != null)
             {
-                transaction.Rollback();
-                connTrans.Close();
-                transaction = null;
-                connTrans = null;
+                try
+                {
+                    transaction.Rollback();
+                }
+                finally
+                {
+                    connTrans.Close();
+                    transaction = null;
+                    connTrans = null;
+                }
             }
         }
 
