@@ -865,11 +865,27 @@ namespace bill2
         }
 
         /// <summary>
-        /// Only suppresses finalization. Connections advised by add_ calls are ended through the
-        /// matching remove_ calls, not here.
+        /// Ends every connection still advised by add_ calls, releases the connection point and
+        /// suppresses finalization.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int i, cnt = this.m_aEventSinkHelpers.Count;
+
+                    for (i = 0; i < cnt; i++)
+                    {
+                        __bill_SinkHelper tmp_SinkHelper = (__bill_SinkHelper)this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(tmp_SinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
