@@ -32,6 +32,15 @@ namespace GrandstreamInterface
         }
 
         /// <summary>
+        /// Escapes a value for use inside a quoted JSON string, without the surrounding quotes.
+        /// </summary>
+        private static string JsonText(string value)
+        {
+            string quoted = JsonConvert.ToString(value ?? string.Empty);
+            return quoted.Substring(1, quoted.Length - 2);
+        }
+
+        /// <summary>
         /// Logs in with a two-step handshake: it sends a challenge request with the user name, then
         /// a login whose token is the MD5 of the challenge followed by the password.
         /// </summary>
@@ -150,18 +159,18 @@ namespace GrandstreamInterface
                 stringBuilder.AppendFormat("\"cookie\": \"{0}\",", this.https.cookie);
                 stringBuilder.Append("\"data\": {");
                 stringBuilder.Append("\"checkin\": {");
-                stringBuilder.AppendFormat("\"address\": \"{0}\",", ext);
-                stringBuilder.AppendFormat("\"room\": \"{0}\",", ext);
-                stringBuilder.AppendFormat("\"account\": \"{0}\",", ext);
+                stringBuilder.AppendFormat("\"address\": \"{0}\",", JsonText(ext));
+                stringBuilder.AppendFormat("\"room\": \"{0}\",", JsonText(ext));
+                stringBuilder.AppendFormat("\"account\": \"{0}\",", JsonText(ext));
                 stringBuilder.AppendFormat("\"datein\": \"{0}\",", dateIn.ToString("yyyyMMdd"));
                 // The checkout date is one calendar month after check-in. AddMonths clamps to the
                 // month's end, so the 31st followed by a 30-day month becomes the 30th.
                 stringBuilder.AppendFormat("\"dateout\": \"{0}\",", dateIn.AddMonths(1).ToString("yyyyMMdd"));
-                stringBuilder.AppendFormat("\"language\": \"{0}\",", language);
-                stringBuilder.AppendFormat("\"firstname\": \"{0}\",", name);
-                stringBuilder.AppendFormat("\"lastname\": \"{0}\",", name);
+                stringBuilder.AppendFormat("\"language\": \"{0}\",", JsonText(language));
+                stringBuilder.AppendFormat("\"firstname\": \"{0}\",", JsonText(name));
+                stringBuilder.AppendFormat("\"lastname\": \"{0}\",", JsonText(name));
                 stringBuilder.Append("\"vipcode\": \"1234\",");
-                stringBuilder.AppendFormat("\"cos\": \"{0}\",", grade);
+                stringBuilder.AppendFormat("\"cos\": \"{0}\",", JsonText(grade));
                 stringBuilder.Append("\"credit\": \"100\"");
                 stringBuilder.Append("}");
                 stringBuilder.Append("}");
