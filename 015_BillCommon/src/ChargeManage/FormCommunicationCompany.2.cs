@@ -603,6 +603,8 @@ namespace BillCommon.ChargeManage
                     {
                         // OperatorFavorables and Chargeschemes refer to the carrier's own lists,
                         // so edits made through them change the carrier in Operators directly.
+                        if (_operator.OperatorFavorables == null)
+                            _operator.OperatorFavorables = new List<Operatorfavorable>();
                         OperatorFavorables = _operator.OperatorFavorables;
                         if (OperatorFavorables != null)
                         {
@@ -626,8 +628,10 @@ namespace BillCommon.ChargeManage
                         }
 
 
-                        // When the carrier has no scheme list, Chargeschemes is null and the grids
-                        // keep the previous carrier's rows.
+                        // When the carrier has no scheme list, it is given an empty one so the
+                        // grids are cleared of the previous carrier's rows.
+                        if (_operator.ChargeSchemes == null)
+                            _operator.ChargeSchemes = new List<Chargescheme>();
                         Chargeschemes = _operator.ChargeSchemes;
                         if (Chargeschemes != null)
                         {
