@@ -277,9 +277,10 @@ namespace BillCommon.ChargeManage
                 {
                     string[] colls = strName.Split('-');
                     AreaCode = colls[0];
-                    // Same "AreaCode-AreaName-OperatorName" parsing as SetOperators. The selected
+                    // Parses the "AreaCode-AreaName-OperatorName" text, taking the last part as the
+                    // operator name so an area name with '-' still matches. The selected
                     // node is set by the right-click handler before this menu opens.
-                    OperatorName = colls[2];
+                    OperatorName = colls[colls.Length - 1];
                 }
                 Operator op = Operators.Find(o => o.AreaCode == AreaCode && o.OperatorName == OperatorName);
                 // A carrier that is still bound to a trunk is kept, and the user is told why.
