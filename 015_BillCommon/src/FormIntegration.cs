@@ -125,6 +125,12 @@ namespace BillCommon
 			}
 			companyWeChatSet.CompanyName = txtCompanyName.Text;
 			int returnValue = webService.AddCompanyInfo(companyWeChatSet, out ErrorMessage);
+			if (!string.IsNullOrEmpty(ErrorMessage))
+			{
+				MessageClass.ShowWaringMessages("保存失败");
+				GS.LogLib.LogWriter.Log.Error("微信集成保存失败，原因是：" + ErrorMessage);
+				return;
+			}
 			// The ID returned by the web service, not the typed one, is stored and shown back in
 			// txtCompanyID after a successful save.
 			weiXinIntegration.CompanyID = returnValue;
