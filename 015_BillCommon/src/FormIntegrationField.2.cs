@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using TELSALIA.BillCommon.BusinessLogic.Common;
 using TELSALIA.BillCommon.Models.DataModel;
@@ -29,7 +30,7 @@ namespace BillCommon
             var outputintegrations = outputintegrationManager.GetModelList("");
             // The first record returned with no filter is taken as the single layout record for
             // the whole screen.
-            outputintegration = outputintegrations[0];
+            outputintegration = outputintegrations.FirstOrDefault();
             if (outputintegration != null)
             { 
               cbFileCoding.Text = outputintegration.SendCoding;
