@@ -79,11 +79,11 @@ namespace BillCommon
 
                     var j = s.IndexOf(']');
                     var j2 = s.IndexOf(')');
-                    // Only the case where ']' comes exactly two characters after ')' counts as
-                    // trailing padding, as in "[中继名称(6)T]" (')' at 7, ']' at 9). A width placed
-                    // before the name, as in "[(6)中继名称T]", gives a difference of 6 and falls to
-                    // leading padding.
-                    if (s.IndexOf(']') - s.IndexOf(')') == 2)
+                    // Only the case where ']' comes one or two characters after ')' counts as
+                    // trailing padding, as in "[中继名称(6)T]" (')' at 7, ']' at 9) or "[中继名称(6)]"
+                    // for an unselected row. A width placed before the name, as in "[(6)中继名称T]",
+                    // gives a difference of 6 and falls to leading padding.
+                    if (j - j2 == 1 || j - j2 == 2)
                     {
                         row["filemode"] = "后补位";
                     }
@@ -198,18 +198,18 @@ namespace BillCommon
                     CallDirectionUI.AppendFormat("{0},", dr.Cells[1].Value);
                     CallDirectionSQL.AppendFormat("{0},", dr.Cells[2].Value);
                     #region 标识 是否为空
-                    // Which column must be filled depends on rbChin and rbCoding. In coding mode
+                    // Which column must be filled depends on rbChinD and rbCodingD. In coding mode
                     // the code also must not be Chinese. The messages here have no line break, so
                     // several of them run together in the message box.
-                    if (rbChin.Checked && dr.Cells[1].Value.ToString().Length <= 0)
+                    if (rbChinD.Checked && dr.Cells[1].Value.ToString().Length <= 0)
                     {
                         sb.Append("中文标识 不能为空");
                     }
-                    else if (rbCoding.Checked && dr.Cells[2].Value.ToString().Length <= 0)
+                    else if (rbCodingD.Checked && dr.Cells[2].Value.ToString().Length <= 0)
                     {
                         sb.Append("编码标识 不能为空");
                     }
-                    else if (rbCoding.Checked && dr.Cells[2].Value.ToString().Length > 0 && CommMethod.IsChineseLetter(dr.Cells[2].Value.ToString().Trim()))
+                    else if (rbCodingD.Checked && dr.Cells[2].Value.ToString().Length > 0 && CommMethod.IsChineseLetter(dr.Cells[2].Value.ToString().Trim()))
                     {
                         sb.Append("编码标识 不能为中文");
                     }
