@@ -87,7 +87,7 @@ namespace BillCommon
         private void dgvFile_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             int rowindex = e.RowIndex;  //行索引
-            if (dgvFile == null || rowindex < 0)
+            if (dgvFile == null || rowindex < 0 || e.ColumnIndex < 0)
                 return;
 
             // Before any move, width cells are put into a standard form on every row. Numeric text
