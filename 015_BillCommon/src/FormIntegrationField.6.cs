@@ -15,11 +15,11 @@ namespace BillCommon
         private void dgvInOut_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             int rowIndex = e.RowIndex;
-            // Header clicks arrive with RowIndex -1 and are ignored. Column 4 is rewritten on
+            // Header clicks arrive with RowIndex or ColumnIndex -1 and are ignored. Column 4 is rewritten on
             // every click, even when the click is on neither arrow.
             if (this.dgvInOut != null)
             {
-                if (rowIndex >= 0)
+                if (rowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     // Every row's column 4 is rewritten before any move: text that parses as an
                     // int is stored as that int, and anything else as an empty string. The arrow
@@ -167,7 +167,7 @@ namespace BillCommon
             int rowIndex = e.RowIndex;
             if (this.dgvGrade != null)
             {
-                if (rowIndex >= 0)
+                if (rowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     foreach (DataGridViewRow dr in this.dgvGrade.Rows)
                     {
@@ -273,7 +273,7 @@ namespace BillCommon
             int rowIndex = e.RowIndex;
             if (this.dgvWakeIn != null)
             {
-                if (rowIndex >= 0)
+                if (rowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     foreach (DataGridViewRow dr in this.dgvWakeIn.Rows)
                     {
@@ -377,7 +377,7 @@ namespace BillCommon
             int rowIndex = e.RowIndex;
             if (this.dgvWakeOut != null)
             {
-                if (rowIndex >= 0)
+                if (rowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     foreach (DataGridViewRow dr in this.dgvWakeOut.Rows)
                     {
@@ -480,7 +480,7 @@ namespace BillCommon
             int rowIndex = e.RowIndex;
             if (this.dgvFT != null)
             {
-                if (rowIndex >= 0)
+                if (rowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     foreach (DataGridViewRow dr in this.dgvFT.Rows)
                     {
@@ -583,7 +583,7 @@ namespace BillCommon
             int rowIndex = e.RowIndex;
             if (this.dgvFTMNB != null)
             {
-                if (rowIndex >= 0)
+                if (rowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     foreach (DataGridViewRow dr in this.dgvFTMNB.Rows)
                     {
