@@ -122,12 +122,17 @@ namespace BillCommon
                             if (tcpServer_New != null)
                             {
                                 // A TCP server sends only to the first connected client; with no
-                                // clients nothing is sent, yet success is still logged and shown.
+                                // clients nothing is sent and the failure is logged and shown.
                                 if (tcpServer_New.ConnectingClients.Length > 0)
                                 {
                                     tcpServer_New.Send(strMNB, tcpServer_New.ConnectingClients[0]);
+                                    CommMethod.LogWriteFunc("发送数据", "向酒管发送" + strType + "数据:" + strMNB + " 成功", "对接酒管日志");
                                 }
-                                CommMethod.LogWriteFunc("发送数据", "向酒管发送" + strType + "数据:" + strMNB + " 成功", "对接酒管日志");
+                                else
+                                {
+                                    CommMethod.LogWriteFunc("发送数据", "向酒管发送" + strType + "数据:" + strMNB + " 失败", "对接酒管日志");
+                                    stroutMessageNew.AppendFormat("中间件→酒管：{2}：{0}—{1}，发送命令失败，原因：未连接", FJHN, strRoomStateName, strType);
+                                }
                             }
                             else
                             {
@@ -135,7 +140,8 @@ namespace BillCommon
                             }
                         }
 
-                        stroutMessageNew.AppendFormat("中间件→酒管：{2}：{0}—{1}，发送命令成功", FJHN, strRoomStateName, strType);
+                        if (stroutMessageNew.Length == 0)
+                            stroutMessageNew.AppendFormat("中间件→酒管：{2}：{0}—{1}，发送命令成功", FJHN, strRoomStateName, strType);
                     }
                     catch (Exception ex)
                     {
@@ -329,10 +335,10 @@ namespace BillCommon
                             {
                                 bbb = command.Substring(12, 10);
                                 // The ten characters are read as MMddxxHHmm: for "0315xx0730" the
-                                // result is "<current year>-15-03 07:30:00". The ordering of the
+                                // result is "<current year>-03-15 07:30:00". The ordering of the
                                 // day and month parts must match what WakeRecord.WakeDate
                                 // comparisons expect elsewhere.
-                                bbb = System.DateTime.Now.ToString("yyyy") + "-" + bbb.Substring(2, 2) + "-" + bbb.Substring(0, 2) + " " + bbb.Substring(6, 2) + ":" + bbb.Substring(8, 2) + ":00";
+                                bbb = System.DateTime.Now.ToString("yyyy") + "-" + bbb.Substring(0, 2) + "-" + bbb.Substring(2, 2) + " " + bbb.Substring(6, 2) + ":" + bbb.Substring(8, 2) + ":00";
                             }
 
                             CommonWakeJudge(ext, R, wakedatetime, bbb);
@@ -726,7 +732,15 @@ namespace BillCommon
                 // With no resolver, external entities and DTDs referenced by the received text are
                 // not fetched.
                 doc.XmlResolver = null;
-                doc.LoadXml(str);
+                try
+                {
+                    doc.LoadXml(str);
+                }
+                catch (XmlException ex)
+                {
+                    LogWriter.Log.Error("Event解析出错：" + ex.Message);
+                    return;
+                }
                 string attribute = "";
 
                 foreach (XmlNode n in doc.GetElementsByTagName("Event"))
