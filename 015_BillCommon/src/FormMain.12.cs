@@ -142,12 +142,11 @@ namespace BillCommon
                                     else
                                     {
                                         string strEffectiveSetup = appConfigManager.GetModel("EffectiveSetup");
-                                        // With no schedule configured, the incoming call is
-                                        // dropped without forwarding and without notifying any
-                                        // desk.
+                                        // With no schedule configured, no time-based target is
+                                        // set and the call goes on to the routing below.
                                         if (strEffectiveSetup == null)
                                         {
-                                            return;
+                                            strEffectiveSetup = "";
                                         }
                                         string[] strValue;
                                         DateTime dateStart;
@@ -332,6 +331,13 @@ namespace BillCommon
                                                     sendToWakePBXCommon.menuvisitor_id(visitor, "2");
                                                     strcall = SetCallStateModel_Equal(strcall);
                                                     SetCallStateModel(visitor, "", strcall, "0");
+                                                    if (strShow.Length > 0)
+                                                    {
+                                                        // The separator is added once, before the client
+                                                        // loop, so with show text "A" every desk gets "|A".
+                                                        strShow = "|" + strShow;
+
+                                                    }
                                                     TcpClient[] clientList = tcpServer.ConnectingClients;
                                                     if (clientList != null && clientList.Length > 0)
                                                     {
@@ -340,15 +346,6 @@ namespace BillCommon
                                                             if (client != null)
                                                             {
                                                                 CommMethod.LogWriteFunc("发送消息", string.Format("{0}---&Call&{1}", client.Client.RemoteEndPoint.ToString().Split(':')[0], strcall), "客户端消息日志");
-                                                                if (strShow.Length > 0)
-                                                                {
-                                                                    // This line is inside the client loop, so strShow
-                                                                    // gains another "|" for every client. With two desks
-                                                                    // and show text "A", the first gets "|A" and the
-                                                                    // second gets "||A".
-                                                                    strShow = "|" + strShow;
-
-                                                                }
                                                                 tcpServer.Send("&Call&" + strcall + strShow + "\r\n", client);
                                                             }
                                                         }
