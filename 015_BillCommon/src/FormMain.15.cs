@@ -270,14 +270,14 @@ namespace BillCommon
                               }
                               foreach (Outputintegration outFile in outputFileList_New)
                               {
-                                  // An entry rejecting a non-outgoing direction returns from the
-                                  // whole method. This skips the remaining file entries and all
-                                  // network and serial output.
-                                  if (rec.CallDirection != "去电")
+                                  // An entry rejecting a non-outgoing direction is skipped. The
+                                  // remaining file entries and all network and serial output
+                                  // still run.
+                                  if (callDire != "去电")
                                   {
-                                      if (!outFile.OutputType.Contains(rec.CallDirection))
+                                      if (!outFile.OutputType.Contains(callDire))
                                       {
-                                          return;
+                                          continue;
                                       }
                                   }
                                   string pathfile = outFile.OutputPath;//记录保存路径
@@ -305,7 +305,8 @@ namespace BillCommon
                                   string deli = outFile.Compart;//分隔符
                                   string nameChange = "";
                                   // A mode containing "1" names the file per day, using the call
-                                  // date in the machine's short date format. Any other mode uses
+                                  // date in the machine's short date format, with slashes turned
+                                  // into hyphens. Any other mode uses
                                   // one fixed file. If the date fails to parse, nameChange stays
                                   // empty and the name has no extension.
                                   if ((outFile.OutputMode).Contains("1"))
@@ -314,7 +315,7 @@ namespace BillCommon
                                       DateTime result;
                                       if (DateTime.TryParse(datetoStr, out result))
                                       {
-                                          nameChange = result.Date.ToShortDateString() + "." + fileFormat;
+                                          nameChange = result.Date.ToShortDateString().Replace('/', '-') + "." + fileFormat;
                                       }
                                   }
                                   else
@@ -620,12 +621,12 @@ namespace BillCommon
                               }
                               foreach (Outputintegration outUDP in outputUDPList_New)
                               {
-                                  // This direction check uses rec.CallDirection as already
-                                  // rewritten by the file outputs above, not the captured
-                                  // original.
-                                  if (rec.CallDirection != "去电")
+                                  // This direction check uses the captured original direction,
+                                  // not rec.CallDirection as rewritten by the file outputs
+                                  // above.
+                                  if (callDire != "去电")
                                   {
-                                      if (!outUDP.OutputType.Contains(rec.CallDirection))
+                                      if (!outUDP.OutputType.Contains(callDire))
                                       {
                                           return;
                                       }
@@ -685,10 +686,10 @@ namespace BillCommon
                                           // When CommunicationTwo is set and appears within the
                                           // department name, the record goes to the second UDP
                                           // target instead of this entry's IP and port.
-                                          // rec.DepartmentName must be non-null in that case.
+                                          // A null department name keeps the first target.
                                           if (CommunicationTwo.Length > 0)
                                           {
-                                              if (rec.DepartmentName.Contains(CommunicationTwo))
+                                              if (rec.DepartmentName != null && rec.DepartmentName.Contains(CommunicationTwo))
                                               {
                                                   UDPMark = "Two";
                                               }
@@ -760,11 +761,14 @@ namespace BillCommon
                                               if (tcpServer_New.ConnectingClients.Length > 0)
                                               {
                                                   tcpServer_New.Send(outputString, tcpServer_New.ConnectingClients[0]);
+                                                  new  FormOutputIntegratedEdit().DealPreview(outUDP.OutputIntegrationID, outputString);
+                                                  CommMethod.LogWriteFunc("发送数据", "TCP Server话单记录发送:" + outputString + " 成功", "对接酒管日志");
                                               }
-
-
-                                              new  FormOutputIntegratedEdit().DealPreview(outUDP.OutputIntegrationID, outputString);
-                                              CommMethod.LogWriteFunc("发送数据", "TCP Server话单记录发送:" + outputString + " 成功", "对接酒管日志");
+                                              else
+                                              {
+                                                  ShowMessageInMainForm.ShowExceptionInMainForm(DisplayLevel.Low, string.Format("TCP Server输出集成错误,TCP Server连接失败"));
+                                                  CommMethod.LogWriteFunc("发送数据", "TCP Server话单记录发送:" + outputString + " 失败原因:TCP Server连接失败", "对接酒管日志");
+                                              }
                                           }
                                           else
                                           {
@@ -800,9 +804,9 @@ namespace BillCommon
                               string[] com_ports_Name = System.IO.Ports.SerialPort.GetPortNames();
                               foreach (Outputintegration outUDP in outputCOMList_New)
                               {
-                                  if (rec.CallDirection != "去电")
+                                  if (callDire != "去电")
                                   {
-                                      if (!outUDP.OutputType.Contains(rec.CallDirection))
+                                      if (!outUDP.OutputType.Contains(callDire))
                                       {
                                           return;
                                       }
