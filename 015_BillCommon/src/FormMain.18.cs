@@ -409,10 +409,10 @@ namespace BillCommon
                                 string AllRoomNumber = str房间号码.Replace(" ", "").Replace("'", "");
                                 AllRoomNumber = GetDealwithPrefix(AllRoomNumber, false);
 
-                                // The set/cancel field taken from the message must contain '/' for
+                                // The configured set/cancel value must contain '/' for
                                 // any action to run. Otherwise nothing is changed, but the message
                                 // still counts as handled and true is returned.
-                                if (str设置取消.Contains("/"))
+                                if (SetCancel.Contains("/"))
                                 {
                                     bool isTime = false;
                                     DateTime dtJX = DateTime.Now;
