@@ -320,6 +320,10 @@ namespace BillCommon
                             return false;
                         }
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
                 //判断分机是否入住
                 List<Employee> lstEmployeeTemp = new EmployeeManager().GetModelList(string.Format("ExtensionNum='{0}'", SqlLiteral(NewExtensionNum)));
@@ -563,15 +567,20 @@ namespace BillCommon
         private void WareConnect()
         {
             DateTime dtNow = DateTime.Now;
+            DateTime dtLast = dtNow;
             while (true)
             {
                 Thread.Sleep(1000);
                 try
                 {
+                    dtLast = dtNow;
                     dtNow = DateTime.Now;
+                    string strLast = dtLast.ToString("yyyy-MM-dd HH:mm:ss");
+                    string strNow = dtNow.ToString("yyyy-MM-dd HH:mm:ss");
                     List<WakeCacheRecord> listWakeCache = _WakeCacheRecords.FindAll((WakeCacheRecord w) =>
                     {
-                        return w.WakeDate.ToString("yyyy-MM-dd HH:mm:ss") == dtNow.ToString("yyyy-MM-dd HH:mm:ss");
+                        string strWake = w.WakeDate.ToString("yyyy-MM-dd HH:mm:ss");
+                        return strWake == strNow || (string.CompareOrdinal(strWake, strLast) > 0 && string.CompareOrdinal(strWake, strNow) < 0);
                     });
                     foreach (WakeCacheRecord wake in listWakeCache)
                     {
@@ -737,8 +746,8 @@ namespace BillCommon
             int AutoHangUpLD = 60;
             try
             {
-                AutoHangUpLY = Convert.ToInt32(CommMethod.GetConfigValue("AutoHangUpLY"));
-                AutoHangUpLD = Convert.ToInt32(CommMethod.GetConfigValue("AutoHangUpLD"));
+                AutoHangUpLY = Convert.ToInt32(CommMethod.GetConfigValue("AutoHangUpLY") ?? AutoHangUpLY.ToString());
+                AutoHangUpLD = Convert.ToInt32(CommMethod.GetConfigValue("AutoHangUpLD") ?? AutoHangUpLD.ToString());
             }
             catch
             {
