@@ -499,7 +499,7 @@ namespace BillCommon
                 else
                 {
                     string msg;
-                    wakeCacheRecordManager.Delete(string.Format("ExtensionNum in ({0}) and ReservedFile='{1}'", CALL,dtUpWake.ToString("yyyy-MM-dd HH:mm:ss")),out msg);
+                    wakeCacheRecordManager.Delete(string.Format("ExtensionNum in ('{0}') and ReservedFile='{1}'", EscapeSqlValue(CALL),dtUpWake.ToString("yyyy-MM-dd HH:mm:ss")),out msg);
                     CommMethod.LogWriteFunc("迅时", string.Format("叫醒弹屏:未接听-{1}({0})", ssResult, CALL), "中间件-叫醒日志");
                     if (lstEmployee != null && lstEmployee.Count>0)
                     {
