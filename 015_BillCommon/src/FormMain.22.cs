@@ -421,7 +421,7 @@ namespace BillCommon
                                     }
                                 }
                                 //HTTP接口中间件
-                                else if (upUsingPBX != null && ((usingPbxAll.Brand == "三汇" && usingPbxAll.Model == "UC系列" || (usingPbxAll.Brand == "Alcatel" && usingPbxAll.Model == "SHAlcatel")) && connecttype == "接口"))
+                                else if (upUsingPBX != null && usingPbxAll != null && ((usingPbxAll.Brand == "三汇" && usingPbxAll.Model == "UC系列" || (usingPbxAll.Brand == "Alcatel" && usingPbxAll.Model == "SHAlcatel")) && connecttype == "接口"))
                                 { 
                                     LogWriter.Log.Error($"{usingPbxAll.Brand}叫醒接收到: " + receive);
                                     string newWakeInfos = receive.Replace("&&Wake&&", "|");
@@ -532,7 +532,7 @@ namespace BillCommon
                                     }
                                 }
                                 //鼎信通达
-                                else if (upUsingPBX != null && (usingPbxAll.Brand == "鼎信通达" && usingPbxAll.Model == "UC"))
+                                else if (upUsingPBX != null && usingPbxAll != null && (usingPbxAll.Brand == "鼎信通达" && usingPbxAll.Model == "UC"))
                                 {
                                     LogWriter.Log.Error($"{usingPbxAll.Brand}叫醒接收到: " + receive);
                                     if (receive.Contains("&&Delete&&"))
