@@ -243,10 +243,9 @@ namespace BillCommon
                             }
 
                         }
-                        // This repeats the test above, so the send, the log and the record below
-                        // only happen for wakes that were not deferred. The 3-second pause comes
-                        // before every NEC send.
-                        if (_NECWake.Length <= 0 || dt2.Value.ToString("yyyy-MM-dd") == dt.ToString("yyyy-MM-dd"))
+                        // Only SV8300 wakes that were deferred above are not sent. The 3-second
+                        // pause comes before every NEC send.
+                        if (upUsingPBX.Mode != "SV8300" || _NECWake.Length <= 0 || dt2.Value.ToString("yyyy-MM-dd") == dt.ToString("yyyy-MM-dd"))
                         {
                             Thread.Sleep(3000);
                             asyncTcpClient.Send(strA);
@@ -271,7 +270,7 @@ namespace BillCommon
                             return;
                         }
                     }
-                    if (_NECWake.Length <= 0 || dt2.Value.ToString("yyyy-MM-dd") == dt.ToString("yyyy-MM-dd"))
+                    if ((upUsingPBX.Brand == "NEC" && upUsingPBX.Mode != "SV8300") || _NECWake.Length <= 0 || dt2.Value.ToString("yyyy-MM-dd") == dt.ToString("yyyy-MM-dd"))
                     {
                         // Brands not handled above still reach this point with an empty or
                         // previous strA. They are logged and recorded as if a command was sent.
