@@ -251,9 +251,17 @@ namespace BillCommon
                     //连接话机的个数
                     for (int i = 0; i < ipArray.Length; i++)
                     {
-                        PingReply reply_ = pingSender.Send(ipArray[i]);
+                        PingReply reply_ = null;
+                        try
+                        {
+                            reply_ = pingSender.Send(ipArray[i]);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogWriter.Log.Error(string.Format("Ping话机出错:{0}", ex.Message));
+                        }
 
-                        if (reply_.Status != IPStatus.Success)
+                        if (reply_ == null || reply_.Status != IPStatus.Success)
                         {
                             j++;
                         }
@@ -431,11 +439,15 @@ namespace BillCommon
             CallStateModel callStateModel = _callStateModels.Find(c => c.callNumber.Substring(c.callNumber.IndexOf("-") > -1 ? (c.callNumber.IndexOf("-") + 1) : 0) == callNumber);
 
             // When the number is already present, it gets a prefix equal to how many stored
-            // entries share it. For example, one stored "13800" makes the new key "1-13800" and a
+            // entries share it, raised until the key is not already in use. For example, one stored "13800" makes the new key "1-13800" and a
             // second makes "2-13800". A number seen for the first time comes back unchanged.
             if (callStateModel != null) //多个
             {
                 int count = _callStateModels.FindAll(c => c.callNumber.Substring(c.callNumber.IndexOf("-") > -1 ? (c.callNumber.IndexOf("-") + 1) : 0) == callNumber).Count;
+                while (_callStateModels.Exists(c => c.callNumber == count.ToString() + "-" + callNumber))
+                {
+                    count++;
+                }
                 String start = count.ToString() + "-";
                 callNumber = start + callNumber;
             }
