@@ -134,6 +134,12 @@ namespace BillCommon
 
                     FormServerSetup f = new FormServerSetup("login");
                     f.ShowDialog();
+
+                    DataBaseIP = CommMethod.GetConfigValue("DataBaseIP");
+                    DataBaseName = CommMethod.GetConfigValue("DataBaseName");
+                    DataBaseUser = CommMethod.GetConfigValue("DataBaseUser");
+                    DataBasePassword = CommMethod.GetConfigValue("DataBasePassword");
+                    Port = CommMethod.GetConfigValue("Port");
                 }
 
                 #endregion
@@ -176,9 +182,8 @@ namespace BillCommon
                 //获取SIP服务器来电显示号码                
                 var sipServiceNumber = appConfigManager.GetModel("SIPServiceNumber");
 
-                // sipServiceNumber is split without a null check, so a missing SIPServiceNumber
-                // entry makes Split throw and the outer catch ends the whole start-up.
-                _SIPServiceNumber = new List<string>(sipServiceNumber.Split(','));
+                // A missing SIPServiceNumber entry leaves the list empty.
+                _SIPServiceNumber = string.IsNullOrEmpty(sipServiceNumber) ? new List<string>() : new List<string>(sipServiceNumber.Split(','));
                 //获取显示号码                                
                 var numbers = CommMethod.GetConfigValue("NumberShow");
                 // NumberShow entries take the form "number|text" and are separated by commas, for
@@ -206,7 +211,7 @@ namespace BillCommon
                 }
                 var extControlTable = appConfigManager.GetModel("ExtControlTable");
 
-                string[] extGroup = extControlTable.Split(new[] { '\n', '\r' }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] extGroup = (extControlTable ?? "").Split(new[] { '\n', '\r' }, System.StringSplitOptions.RemoveEmptyEntries);
 
                 string key = "", value = "";
                 foreach (string s in extGroup)
