@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -40,6 +41,10 @@ namespace BillCommon
 {
     public partial class FormMain : Form
     {
+        // Rooms listed on any page of the current hourly sync, and whether any page failed.
+        private HashSet<string> _oxeListedRooms = new HashSet<string>();
+        private bool _oxePageFailed;
+
         private void OXEThread()
         {
             string tempOXE = CommMethod.GetConfigValue("OXEAPI");
@@ -98,6 +103,8 @@ namespace BillCommon
                 {
                     _reservations = new Reservations();
                     pageNumber = 1;
+                    _oxeListedRooms.Clear();
+                    _oxePageFailed = false;
 
                     all = OXEPageCommon(employeeManager_OXE, webAddr, HotelCode, UserName, Password, _reservations, FJDZ_CheckIn_Wineshop, FTDZ_ChcekOut_Wineshop, pageNumber);
                     LogWriter.Log.Error("count:" + all.ToString());
@@ -164,10 +171,19 @@ namespace BillCommon
 
                 if (oxeJSON == null)
                 {
+                    _oxePageFailed = true;
                     return 0;
                 }
 
                 List<Employee> emLList = employeeManager_OXE.GetModelList("");
+
+                if (oxeJSON.reservations != null)
+                {
+                    foreach (var r in oxeJSON.reservations)
+                    {
+                        _oxeListedRooms.Add(r.roomNumber);
+                    }
+                }
 
                 foreach (var item in emLList)
                 {
@@ -215,11 +231,10 @@ namespace BillCommon
 
                     }
 
-                    // Any extension marked "入住" with no matching reservation on this page, or
-                    // whose reservation isn't a check-in, is sent a check-out dated now. Because
-                    // this runs per page, a room listed only on another page is treated the same
-                    // way.
-                    if (item.ReservedFile == "入住")
+                    // Any extension marked "入住" whose reservation on this page isn't a check-in
+                    // is sent a check-out dated now. Rooms listed on no page are handled after the
+                    // last page.
+                    if (item.ReservedFile == "入住" && oxeJSON.reservations != null && _reservations != null)
                     {
                         OXESPCommon(item.ExtensionNum, FTDZ_ChcekOut_Wineshop, item.ExtensionNum, "", "Out", "", DateTime.Now);
                     }
@@ -228,6 +243,24 @@ namespace BillCommon
                 }
 
 
+
+                // Once the last page is done, extensions marked "入住" that no page of this sync
+                // listed are sent a check-out dated now, unless a page failed.
+                int pageCount = oxeJSON.count / 50;
+                if (oxeJSON.count > 50 && oxeJSON.count % 50 > 0)
+                {
+                    pageCount += 1;
+                }
+                if (page >= pageCount && !_oxePageFailed)
+                {
+                    foreach (var item in employeeManager_OXE.GetModelList(""))
+                    {
+                        if (item.ReservedFile == "入住" && !_oxeListedRooms.Contains(item.ExtensionNum))
+                        {
+                            OXESPCommon(item.ExtensionNum, FTDZ_ChcekOut_Wineshop, item.ExtensionNum, "", "Out", "", DateTime.Now);
+                        }
+                    }
+                }
 
                 LogWriter.Log.Error("第：" + page.ToString() + "页，同步成功：" + q.ToString() + "条");
 
@@ -239,6 +272,7 @@ namespace BillCommon
             }
             catch
             {
+                _oxePageFailed = true;
                 return 0;
             }
 
@@ -590,6 +624,7 @@ namespace BillCommon
                 ftpPassword = temps[2];
             }
             int RCount = Convert.ToInt32(CommMethod.GetConfigValue("RCount"));
+            DateTime lastWakeCheck = DateTime.Now;
 
             while (true)
             {
@@ -714,9 +749,22 @@ namespace BillCommon
                 {
 
 
-                    // Wake-ups queued in wake.txt are sent once a day, at the _NECWake minute, and
-                    // only while the TCP client exists.
-                    if (_NECWake == DateTime.Now.ToString("HH:mm"))
+                    // Wake-ups queued in wake.txt are sent once a day, on the first pass after the
+                    // _NECWake minute is reached, and only while the TCP client exists.
+                    DateTime nowWakeCheck = DateTime.Now;
+                    DateTime wakeAt;
+                    bool wakeDue = false;
+                    if (DateTime.TryParseExact(_NECWake, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out wakeAt))
+                    {
+                        wakeAt = nowWakeCheck.Date.Add(wakeAt.TimeOfDay);
+                        if (wakeAt > nowWakeCheck)
+                        {
+                            wakeAt = wakeAt.AddDays(-1);
+                        }
+                        wakeDue = wakeAt > lastWakeCheck;
+                    }
+                    lastWakeCheck = nowWakeCheck;
+                    if (wakeDue)
                     {
                         if (asyncTcpClient != null)
                         {
