@@ -65,11 +65,9 @@ namespace BillCommon
                             }
                             else if (_ReplaceCycle == "每月")
                             {
-                                // AddMinutes(1) only moves the clock forward by a minute, so the
-                                // "yyyy-MM-01" format keeps the current month's first day at
-                                // 06:00, which is already in the past; the next pass finds it in
-                                // the past again and rotates the password once a minute.
-                                _ReplaceDateTime = dtnow.AddMinutes(1).ToString("yyyy-MM-01 06:00:00");
+                                // AddMonths(1) with the "yyyy-MM-01" format gives the first day
+                                // of the next month at 06:00.
+                                _ReplaceDateTime = dtnow.AddMonths(1).ToString("yyyy-MM-01 06:00:00");
                             }
                             string error = "";
                             AppConfig item = new AppConfig();
