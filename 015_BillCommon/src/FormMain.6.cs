@@ -41,6 +41,8 @@ namespace BillCommon
                 // Each pass waits 5 seconds first, so the first check runs 5 seconds after the
                 // thread starts.
                 System.Threading.Thread.Sleep(5000);
+                try
+                {
                 foreach (var item in listPW)
                 {
                     // These are the extensions exempt from this rule. They are matched by
@@ -126,6 +128,8 @@ namespace BillCommon
                                             {
                                                 foreach (var c in tcpServer.ConnectingClients)
                                                 {
+                                                    try
+                                                    {
                                                     // The log keeps only the client's address, taken as
                                                     // the part of the endpoint before the first ':'. The
                                                     // message sent is
@@ -136,6 +140,10 @@ namespace BillCommon
                                                     // clients are expected to decide for themselves
                                                     // whether to show a popup.
                                                     tcpServer.Send("&FZPWarning&" + obj.ExtensionNum + "," + item.Intervals.ToString() + "," + item.Times.ToString() + "\r\n", c);
+                                                    }
+                                                    catch (Exception)
+                                                    {
+                                                    }
                                                 }
                                             }
                                         }
@@ -217,10 +225,16 @@ namespace BillCommon
                                             {
                                                 foreach (var c in tcpServer.ConnectingClients)
                                                 {
+                                                    try
+                                                    {
                                                     TELSALIA.BillCommon.BusinessLogic.Common.CommMethod.LogWriteFunc("发送消息", c.Client.RemoteEndPoint.ToString().Split(new char[] { ':' })[0] + "---" + "&FSRWarning&" + obj.ExtensionNum + "," + item.Intervals.ToString() + "," + item.Times.ToString(), "客户端消息日志");
                                                     // Incoming warnings use the tag "&FSRWarning&", so
                                                     // clients can tell them apart from outgoing ones.
                                                     tcpServer.Send("&FSRWarning&" + obj.ExtensionNum + "," + item.Intervals.ToString() + "," + item.Times.ToString() + "\r\n", c);
+                                                    }
+                                                    catch (Exception)
+                                                    {
+                                                    }
                                                 }
                                             }
                                         }
@@ -229,6 +243,11 @@ namespace BillCommon
                             }
                         }
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    TELSALIA.BillCommon.BusinessLogic.Common.CommMethod.LogWriteFunc("预警异常", ex.Message, "客户端消息日志");
                 }
             }
         }
