@@ -517,7 +517,7 @@ namespace BillCommon
                                     }
                                     else
                                     {
-                                        sRecord.SendResult = 0;
+                                        sRecord.SendResult = 1;
                                         TELSALIA.LogLib.LogWriter.Log.Error(string.Format("~~~~~~~~~~~~~~~~~~~~~短信接口反馈的错误信息~~~~~~~~~~~~~~~~~~:{0}", responseString));
                                     }
 
@@ -679,7 +679,7 @@ namespace BillCommon
         /// <returns>URL请求返回的数据</returns>
         private string PostWebRequest(string postUrl, string paramData, Encoding dataEncode)
         {
-            // Errors show a message box and return an empty string, so callers cannot tell a
+            // Errors are logged and return an empty string, so callers cannot tell a
             // failed request from an empty reply. On this path, the response XML parse then
             // throws.
             string ret = string.Empty;
@@ -705,7 +705,7 @@ namespace BillCommon
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message);
+                TELSALIA.LogLib.LogWriter.Log.Error(string.Format("短信平台请求失败，原因是:{0}", ex.ToString()));
             }
             return ret;
         }
