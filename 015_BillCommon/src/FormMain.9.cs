@@ -201,7 +201,7 @@ namespace BillCommon
                                     {
                                         stb.AppendFormat("{0}|", dt.Rows[i][k]);
                                     }
-                                    bufferPoolData.Enqueue(stb.ToString());
+                                    lock (this.bufferPoolData) { bufferPoolData.Enqueue(stb.ToString()); }
                                 }
                             }
                         }
@@ -253,7 +253,7 @@ namespace BillCommon
                                         {
                                             if (dt1.Columns[k].ColumnName == "datetime")
                                             {
-                                                if (dt1.Rows[i]["datetime"] != null)
+                                                if (dt1.Rows[i]["datetime"] != null && dt1.Rows[i]["datetime"] != DBNull.Value)
                                                 {
                                                     string time = dt1.Rows[i]["datetime"].ToString();
                                                     if (time.ToUpper().Contains("PM"))
@@ -271,8 +271,12 @@ namespace BillCommon
                                                     else
                                                     {
                                                         DateTime timeCovert = Convert.ToDateTime(time.ToUpper().Replace(" AM", ""));
-                                                        stb.AppendFormat("{0},", timeCovert.ToString("yyyy-MM-dd HH:mm:ss"));
+                                                        stb.AppendFormat("{0},", timeCovert.AddHours(timeCovert.Hour == 12 ? -12.0 : 0.0).ToString("yyyy-MM-dd HH:mm:ss"));
                                                     }
+                                                }
+                                                else
+                                                {
+                                                    stb.Append(",");
                                                 }
 
                                             }
@@ -292,7 +296,7 @@ namespace BillCommon
                                         {
                                             CommuInterface_GetOriginBillRecordEvent(stb.ToString());
                                         }
-                                        bufferPoolData.Enqueue(stb.ToString());
+                                        lock (this.bufferPoolData) { bufferPoolData.Enqueue(stb.ToString()); }
                                     }
                                     if (dt1.Rows.Count > 0)
                                     {
@@ -314,7 +318,7 @@ namespace BillCommon
                                             else
                                             {
                                                 DateTime timeCovert = Convert.ToDateTime(time.ToUpper().Replace(" AM", ""));
-                                                TELSALIA.BillCommon.BusinessLogic.Common.CommMethod.SetConfigValue("P", timeCovert.ToString("yyyy-MM-dd HH:mm:ss"));
+                                                TELSALIA.BillCommon.BusinessLogic.Common.CommMethod.SetConfigValue("P", timeCovert.AddHours(timeCovert.Hour == 12 ? -12.0 : 0.0).ToString("yyyy-MM-dd HH:mm:ss"));
                                             }
                                         }
                                     }
@@ -367,7 +371,7 @@ namespace BillCommon
                                                     else
                                                     {
                                                         DateTime timeCovert = Convert.ToDateTime(time.ToUpper().Replace(" AM", ""));
-                                                        stb.AppendFormat("{0},", timeCovert.ToString("yyyy-MM-dd HH:mm:ss"));
+                                                        stb.AppendFormat("{0},", timeCovert.AddHours(timeCovert.Hour == 12 ? -12.0 : 0.0).ToString("yyyy-MM-dd HH:mm:ss"));
                                                     }
                                                 }
                                                 
@@ -385,7 +389,7 @@ namespace BillCommon
                                             }
                                         }
                                         CommuInterface_GetOriginBillRecordEvent(stb.ToString());
-                                        bufferPoolData.Enqueue(stb.ToString());
+                                        lock (this.bufferPoolData) { bufferPoolData.Enqueue(stb.ToString()); }
                                     }
                                     if (dt1.Rows.Count > 0)
                                     {
@@ -456,7 +460,7 @@ namespace BillCommon
                                                 }
                                             
                                         }
-                                        bufferPoolData.Enqueue(stb1.ToString());
+                                        lock (this.bufferPoolData) { bufferPoolData.Enqueue(stb1.ToString()); }
                                     }
                                     if (dt1.Rows.Count > 0)
                                     {
@@ -592,7 +596,7 @@ namespace BillCommon
                                     {
                                         calltype = "incoming";
                                     }
-                                    bufferPoolData.Enqueue(string.Format("{0}|{1}|{2}|{3}|{4}|", InviteTime, SessionEndTime, User1Id.Replace("anonymous", "0"), User2Id.Replace("anonymous", "0"), calltype));
+                                    lock (this.bufferPoolData) { bufferPoolData.Enqueue(string.Format("{0}|{1}|{2}|{3}|{4}|", InviteTime, SessionEndTime, User1Id.Replace("anonymous", "0"), User2Id.Replace("anonymous", "0"), calltype)); }
                                 }
                                 if (supplyauditDt.Rows[supplyauditDt.Rows.Count - 1]["SessionIdTime"] != null)
                                 {
