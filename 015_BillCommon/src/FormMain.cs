@@ -361,6 +361,7 @@ namespace BillCommon
             strWhereTelephoneTrafficType_Authority = "";
             strWhereEmployeeID_Authority = "";
             strWhereExtensionNum_Authority = "";
+            strWhereEmployeeName_Authority = "";
 
             // The built-in "admin" login always gets the review right and skips the database
             // lookup.
