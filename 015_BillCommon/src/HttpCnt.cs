@@ -26,6 +26,7 @@ namespace BillCommon
         public NameValueCollection hHeaders = new NameValueCollection();//存放头
         /// <summary>socket1</summary>
         private Socket socClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP);
+        private string sProxyAuth = string.Empty;
         /// <summary>构造</summary>
         public HttpCnt() { }
         #region 接口函数
@@ -45,8 +46,7 @@ namespace BillCommon
             {
                 if (Method.ToUpper() == "GET")
                 {
-                    // Proxy authentication is only passed on GET; POST through a proxy sends no
-                    // Proxy-Authorization header.
+                    // Proxy authentication is passed on both GET and POST through a proxy.
                     if (sProxy.Length > 0)
                         sRes = Get(sUrl, sProxy, uName, uPass);
                     else
@@ -55,7 +55,10 @@ namespace BillCommon
                 else if (Method.ToUpper() == "POST")
                 {
                     if (sProxy.Length > 0)
+                    {
+                        sProxyAuth = (!string.IsNullOrEmpty(uName) || !string.IsNullOrEmpty(uPass)) ? "Basic " + Convert.ToBase64String(Encoding.Default.GetBytes(string.Format("{0}:{1}", uName, uPass))) : string.Empty;
                         sRes = Post(sUrl, bysData, sProxy);
+                    }
                     else
                     {
                         sRes = Post(sUrl, bysData);
@@ -164,6 +167,7 @@ namespace BillCommon
                 string sReq = string.Format("POST {0} HTTP/1.1\r\n", sUrl);
                 Uri URL = new Uri(sUrl);
                 InsertHeader("Host", URL.Host, ref sReq);
+                if (sProxyAuth.Length > 0) InsertHeader("Proxy-Authorization", sProxyAuth, ref sReq);
                 for (int i = 0; i < hHeaders.Count; i++) InsertHeader(hHeaders.GetKey(i), hHeaders.Get(i), ref sReq);
                 // Content-Length is the byte count of bysData, so a body of byte[0] sends
                 // "Content-Length: 0".
@@ -257,9 +261,9 @@ namespace BillCommon
                 catch (Exception oEx)
                 {
                     Console.WriteLine(oEx.Message);
-                    // This branch does not raise iTryCount, so a send that keeps throwing repeats
-                    // without limit.
+                    // A send or receive that throws uses up a try.
                     socClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    iTryCount++;
                     continue;
                 }
 
