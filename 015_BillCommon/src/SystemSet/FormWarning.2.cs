@@ -279,6 +279,7 @@ namespace BillCommon.SystemSet
                 }
             }
             string strErr = string.Empty;
+            StringBuilder saveErr = new StringBuilder();
 
             // Nothing is cleared or saved while any message exists.
             if (strMsg.Length > 0)
@@ -308,8 +309,10 @@ namespace BillCommon.SystemSet
                     // MailAnonymous, not as part of the send settings row.
                     AppConfig appConfig = new AppConfig() { ItemKey = "MailAnonymous", ItemValue = cbAnonymous.Checked ? "true" : "false" };
                     appConfigManager.Update(appConfig, out strErr);
+                    saveErr.Append(strErr);
                     AppConfig encryptionType = new AppConfig() { ItemKey = "EncryptionType", ItemValue = cbEncryptionType.Text };
                     new AppConfigManager().Update(encryptionType, out strErr);
+                    saveErr.Append(strErr);
                     warningsendset.IsProxy = chkDL.Checked ? 1 : 0;
                     // Proxy type codes: HTTP is 0, SOCKS is 1 and the browser setting is 2. Any
                     // other text leaves ProxyType at its default.
@@ -334,6 +337,7 @@ namespace BillCommon.SystemSet
                     // Only one send settings row exists at a time, because ClearData removed the
                     // old one.
                     warningsendsetManager.Add(warningsendset, out strErr);
+                    saveErr.Append(strErr);
 
                     //预警接收人
                     ////通话费用预警
@@ -353,6 +357,7 @@ namespace BillCommon.SystemSet
                             // the same alert must share the code.
                             model.WarningType = 0;
                             warningreceiverManager.Add(model, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     // This block reads Text rather than GetTxtValue, and it runs whether or not
@@ -367,6 +372,7 @@ namespace BillCommon.SystemSet
                             otherModel.WarningType = 0;
                             otherModel.OtherEmail = item;
                             warningreceiverManager.Add(otherModel, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
 
@@ -383,6 +389,7 @@ namespace BillCommon.SystemSet
                     model1.Subject = txtTHFYYJTitle.Text.Trim();
                     model1.Content = txtTHFYYJContent.Text.Trim();
                     warninginfoManager.Add(model1, out strErr);
+                    saveErr.Append(strErr);
 
                     ////通讯异常
                     if (pictureBox1.Tag != null && !string.IsNullOrEmpty(pictureBox1.Tag.ToString()))
@@ -394,6 +401,7 @@ namespace BillCommon.SystemSet
                             model.AdminID = int.Parse(item.Key);
                             model.WarningType = 1;
                             warningreceiverManager.Add(model, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     if (!string.IsNullOrEmpty(txtTHSCYJQT.Text))
@@ -405,6 +413,7 @@ namespace BillCommon.SystemSet
                             otherModel.WarningType = 1;
                             otherModel.OtherEmail = item;
                             warningreceiverManager.Add(otherModel, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
 
@@ -422,6 +431,7 @@ namespace BillCommon.SystemSet
                     model2.Subject = txtTHSCYJTitle.Text.Trim();
                     model2.Content = txtTHSCYJContent.Text.Trim();
                     warninginfoManager.Add(model2, out strErr);
+                    saveErr.Append(strErr);
 
                     ////话单异常
                     if (picJSYCYJGLY.Tag != null && !string.IsNullOrEmpty(picJSYCYJGLY.Tag.ToString()))
@@ -433,6 +443,7 @@ namespace BillCommon.SystemSet
                             model.AdminID = int.Parse(item.Key);
                             model.WarningType = 2;
                             warningreceiverManager.Add(model, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     if (!string.IsNullOrEmpty(txtJSYCYJQT.Text))
@@ -444,6 +455,7 @@ namespace BillCommon.SystemSet
                             otherModel.WarningType = 2;
                             otherModel.OtherEmail = item;
                             warningreceiverManager.Add(otherModel, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     //预警日志表
@@ -463,6 +475,7 @@ namespace BillCommon.SystemSet
                     model3.TakeEffectStartTime = dtpTakeEffecStartTime.Value;
                     model3.TakeEffectEndTime = dtpTakeEffecEndTime.Value;
                     warninginfoManager.Add(model3, out strErr);
+                    saveErr.Append(strErr);
 
                     ////集成异常
                     if (picJCYCYJGLY.Tag != null && !string.IsNullOrEmpty(picJCYCYJGLY.Tag.ToString()))
@@ -474,6 +487,7 @@ namespace BillCommon.SystemSet
                             model.AdminID = int.Parse(item.Key);
                             model.WarningType = 3;
                             warningreceiverManager.Add(model, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     if (!string.IsNullOrEmpty(txtJCYCYJQT.Text))
@@ -485,6 +499,7 @@ namespace BillCommon.SystemSet
                             otherModel.WarningType = 3;
                             otherModel.OtherEmail = item;
                             warningreceiverManager.Add(otherModel, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     //预警日志表
@@ -503,6 +518,7 @@ namespace BillCommon.SystemSet
                     model4.TakeEffectStartTime = dtpTakeEffectStartTimeJC.Value;
                     model4.TakeEffectEndTime = dtpTakeEffectEndTimeJC.Value;
                     warninginfoManager.Add(model4, out strErr);
+                    saveErr.Append(strErr);
 
                     ////挂机短信预警
                     if (picGJDXYJGLY.Tag != null && !string.IsNullOrEmpty(picGJDXYJGLY.Tag.ToString()))
@@ -514,6 +530,7 @@ namespace BillCommon.SystemSet
                             model.AdminID = int.Parse(item.Key);
                             model.WarningType = 4;
                             warningreceiverManager.Add(model, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     if (!string.IsNullOrEmpty(txtGJDXYJQT.Text))
@@ -525,6 +542,7 @@ namespace BillCommon.SystemSet
                             otherModel.WarningType = 4;
                             otherModel.OtherEmail = item;
                             warningreceiverManager.Add(otherModel, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
 
@@ -540,6 +558,7 @@ namespace BillCommon.SystemSet
                     hangingupsms.Subject = txtGJDXYJTitle.Text.Trim();
                     hangingupsms.Content = txtGJDXYJContent.Text.Trim();
                     warninginfoManager.Add(hangingupsms, out strErr);
+                    saveErr.Append(strErr);
 
 
                     ////疑似盗打
@@ -552,6 +571,7 @@ namespace BillCommon.SystemSet
                             model.AdminID = int.Parse(item.Key);
                             model.WarningType = 5;
                             warningreceiverManager.Add(model, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
                     // Toll fraud receivers are saved here, but no check above covers this alert.
@@ -564,6 +584,7 @@ namespace BillCommon.SystemSet
                             otherModel.WarningType = 5;
                             otherModel.OtherEmail = item;
                             warningreceiverManager.Add(otherModel, out strErr);
+                            saveErr.Append(strErr);
                         }
                     }
 
@@ -579,6 +600,7 @@ namespace BillCommon.SystemSet
                     model5.Subject = txtStealTitle.Text.Trim();
                     model5.Content = txtStealContent.Text.Trim();
                     warninginfoManager.Add(model5, out strErr);
+                    saveErr.Append(strErr);
 
 
                     //处理异常盗打区号
@@ -610,6 +632,7 @@ namespace BillCommon.SystemSet
                         // gives "'AS','EU'|86,44".
                         config.ItemValue = string.Format("{0}|{1}", continentCodes.ToString(), countryCodes.ToString());
                         appConfigManager.Update(config, out strErr);
+                        saveErr.Append(strErr);
                     }
                     else
                     {
@@ -619,13 +642,13 @@ namespace BillCommon.SystemSet
                         // old list does not remain.
                         config.ItemValue = "";
                         appConfigManager.Update(config, out strErr);
+                        saveErr.Append(strErr);
                     }
 
 
 
-                    // strErr holds only the result of the call just before this check. Errors from
-                    // earlier Add and Update calls were overwritten.
-                    if (!string.IsNullOrEmpty(strErr))
+                    // saveErr gathers the error text from every Add and Update call above.
+                    if (saveErr.Length > 0)
                     {
                         MessageClass.ShowErrorMessages("保存失败");
                     }
