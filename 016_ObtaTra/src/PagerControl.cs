@@ -180,6 +180,10 @@ namespace ObtaTra
         {
             get
             {
+                if (!string.IsNullOrEmpty(connString))
+                {
+                    return connString;
+                }
                 if (_dataType == "SqlServerData")
                 {
                     return String.Format("server={0};database={1};uid={2};pwd={3};pooling=false",
