@@ -88,12 +88,14 @@ namespace Loglib
                 {
                     // The append flag creates the file on the first write of the day and adds to
                     // it afterwards.
-                    _streamWriter = new StreamWriter(path, true);
-                    // Each entry opens with a time-only header between separator lines. The date
-                    // is carried by the file name.
-                    _streamWriter.WriteLine(_lineSign + DateTime.Now.ToString("HH:mm:ss") + _lineSign);
-                    _streamWriter.WriteLine(ErrorInfo);
-                    _streamWriter.Flush();
+                    using (_streamWriter = new StreamWriter(path, true))
+                    {
+                        // Each entry opens with a time-only header between separator lines. The date
+                        // is carried by the file name.
+                        _streamWriter.WriteLine(_lineSign + DateTime.Now.ToString("HH:mm:ss") + _lineSign);
+                        _streamWriter.WriteLine(ErrorInfo);
+                        _streamWriter.Flush();
+                    }
                 }
             }
             catch (Exception ex) { throw ex; }
@@ -101,9 +103,12 @@ namespace Loglib
             {
                 // Closes the writer whether or not the write succeeded, so the file is released
                 // after every entry.
-                if (_streamWriter != null)
+                lock (_lock)
                 {
-                    _streamWriter.Close();
+                    if (_streamWriter != null)
+                    {
+                        _streamWriter.Close();
+                    }
                 }
             }
         }
@@ -119,23 +124,28 @@ namespace Loglib
                 string path = GetLogPath(logType);
                 lock (_lock)
                 {
-                    _streamWriter = new StreamWriter(path, true);
-                    _streamWriter.WriteLine(_lineSign + DateTime.Now.ToString("HH:mm:ss") + _lineSign);
-                    // Message, source, stack trace and target site each go on their own labelled
-                    // line.
-                    _streamWriter.WriteLine("[Message]:" + exception.Message);
-                    _streamWriter.WriteLine("[Source]:" + exception.Source);
-                    _streamWriter.WriteLine("[StackTrace]:" + exception.StackTrace);
-                    _streamWriter.WriteLine("[TargetSite]:" + exception.TargetSite);
-                    _streamWriter.Flush();
+                    using (_streamWriter = new StreamWriter(path, true))
+                    {
+                        _streamWriter.WriteLine(_lineSign + DateTime.Now.ToString("HH:mm:ss") + _lineSign);
+                        // Message, source, stack trace and target site each go on their own labelled
+                        // line.
+                        _streamWriter.WriteLine("[Message]:" + exception.Message);
+                        _streamWriter.WriteLine("[Source]:" + exception.Source);
+                        _streamWriter.WriteLine("[StackTrace]:" + exception.StackTrace);
+                        _streamWriter.WriteLine("[TargetSite]:" + exception.TargetSite);
+                        _streamWriter.Flush();
+                    }
                 }
             }
             catch (Exception ex) { throw ex; }
             finally
             {
-                if (_streamWriter != null)
+                lock (_lock)
                 {
-                    _streamWriter.Close();
+                    if (_streamWriter != null)
+                    {
+                        _streamWriter.Close();
+                    }
                 }
             }
         }
@@ -152,18 +162,23 @@ namespace Loglib
                 {
                     // Unlike the LogType overloads, no folder is created here. The directory of
                     // SavePath must already exist or the writer throws.
-                    _streamWriter = new StreamWriter(SavePath, true);
-                    _streamWriter.WriteLine(_lineSign + DateTime.Now.ToString("HH:mm:ss") + _lineSign);
-                    _streamWriter.WriteLine(LogInfo);
-                    _streamWriter.Flush();
+                    using (_streamWriter = new StreamWriter(SavePath, true))
+                    {
+                        _streamWriter.WriteLine(_lineSign + DateTime.Now.ToString("HH:mm:ss") + _lineSign);
+                        _streamWriter.WriteLine(LogInfo);
+                        _streamWriter.Flush();
+                    }
                 }
             }
             catch (Exception ex) { throw ex; }
             finally
             {
-                if (_streamWriter != null)
+                lock (_lock)
                 {
-                    _streamWriter.Close();
+                    if (_streamWriter != null)
+                    {
+                        _streamWriter.Close();
+                    }
                 }
             }
         }
