@@ -320,7 +320,7 @@ namespace MyPBXServer
                                     }
                                     else if (cdr.m_sDstNum.Contains("(") && cdr.m_sDstNum.Contains(")"))//呼入时，目标号码带（用户组）需处理
                                     {
-                                        cdr.m_sDstNum = cdr.m_sDstNum.Substring(cdr.m_sDstNum.IndexOf("(", cdr.m_sDstNum.Length - cdr.m_sDstNum.IndexOf(")"))).Replace("(", "").Replace(")", "").Replace(" ", "");
+                                        cdr.m_sDstNum = cdr.m_sDstNum.Substring(cdr.m_sDstNum.IndexOf("("), cdr.m_sDstNum.Length - cdr.m_sDstNum.IndexOf("(")).Replace("(", "").Replace(")", "").Replace(" ", "");
                                         cdr.m_sSrcNum = cdr.m_sSrcNum.Replace(" ", "");
                                     }
                                     // Twelve fields in struct order, each followed by a comma, so
@@ -403,9 +403,10 @@ namespace MyPBXServer
             Marshal.Copy(ptrBuflist, 0, bufList, 1);
 
             var nErr = PbxApi_GetExtensionsStatus(bufList, ref iCount);
-            for (int i = 0; i < 6; i++)
+            IntPtr pList = Marshal.ReadIntPtr(bufList);
+            for (int i = 0; i < Math.Min(iCount, 6); i++)
             {
-                Extension item = (Extension)Marshal.PtrToStructure((IntPtr)((uint)bufList + i * Marshal.SizeOf(typeof(Extension))), typeof(Extension));
+                Extension item = (Extension)Marshal.PtrToStructure(new IntPtr(pList.ToInt64() + i * Marshal.SizeOf(typeof(Extension))), typeof(Extension));
                 string strStatus = item.m_sExtension;
             }
 
