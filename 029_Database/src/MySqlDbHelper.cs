@@ -40,7 +40,7 @@ namespace Database
 			// return value, so a change can succeed while its audit row is missing.
 			try
 			{
-				string myCommand="INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, GETDATE(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
+				string myCommand="INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, NOW(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
 				MySqlParameter[] parameters=new MySqlParameter[]
 				{
 					new MySqlParameter("@OPERATION",MySqlDbType.String),
@@ -274,7 +274,7 @@ namespace Database
 				// The audit insert opens a second connection after the statement's own connection
 				// has closed, so a failure here leaves the change applied while the method still
 				// returns 1.
-				SqlString1 = "INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, GETDATE(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
+				SqlString1 = "INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, NOW(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
 				
 				using(MySqlConnection connection = new MySqlConnection(CnString))
 				{
@@ -539,7 +539,7 @@ namespace Database
 			{
 				try
 				{
-					string myCommand="INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, GETDATE(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
+					string myCommand="INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, NOW(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
 					// The audit row is written inside the current transaction, so it is committed
 					// or rolled back together with the change it describes.
 					MySqlCommand cmd=new MySqlCommand(myCommand,m_Conn,m_Trans);
@@ -837,7 +837,7 @@ namespace Database
 				//增加操作日志
 				string SqlString1;
 				
-				SqlString1="INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, GETDATE(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
+				SqlString1="INSERT INTO S_U_OPERATELOG (OPERATION, OUSER, ODATE,OPTYPE, OPTABLE, OPDESC, OPIP,OPMACHNAME) VALUES(@OPERATION,@OUSER, NOW(), @OPTYPE, @OPTABLE, @OPDESC, @OPIP, @OPMACHNAME)";
 					
 				// The audit insert runs on the same connection and transaction as the statement,
 				// so a rollback removes both the change and its audit row together.
