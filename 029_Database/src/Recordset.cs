@@ -185,7 +185,7 @@ namespace Database
       if(m_DataRows.Length == 0)
         return 2;
 
-      m_CurRowIndex = m_DataRows.Length - 1;
+      CurRowIndex = m_DataRows.Length - 1;
 
       return 0;
     }
