@@ -72,7 +72,10 @@ namespace PBX3CX
                     if (!isTransfer)
                     {
                         string rs = str_List.ToString();
-                        str_List = new System.Text.StringBuilder();
+                        if (recordArray.Length > 1 || count <= 1)
+                        {
+                            str_List = new System.Text.StringBuilder();
+                        }
                         string[] strArray = rs.Split(',');
                         // With fewer than 37 fields, rs is forwarded unchanged, including its
                         // trailing comma.
