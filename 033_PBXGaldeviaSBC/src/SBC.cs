@@ -52,7 +52,7 @@ namespace PBXGaldeviaSBC
         public event Action<StandardBill> GenerateStandardBillEvent;
 
         /// <summary>
-        /// Any exception ends processing of the remaining lines in this batch and is not reported.
+        /// A line that throws is reported through Trace and does not stop the remaining lines.
         /// </summary>
         public void ProcessOriginRecord(string originRecord)
         {
@@ -80,8 +80,15 @@ namespace PBXGaldeviaSBC
                                 // incomplete lines are dropped without logging.
                                 if (strItemAry.Length >= 30 && strItemAry[29].Trim().Length > 0)
                                 {
-                                    LogWriteFunc(strLineAry[i]);
-                                    pbxCommon.ProcessOriginRecord(strLineAry[i]);
+                                    try
+                                    {
+                                        LogWriteFunc(strLineAry[i]);
+                                        pbxCommon.ProcessOriginRecord(strLineAry[i]);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Trace.TraceError("{0}{1}{2}", ex, Environment.NewLine, strLineAry[i]);
+                                    }
                                 }
                             }
                         }
