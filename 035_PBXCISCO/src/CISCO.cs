@@ -284,8 +284,10 @@ namespace PBXCISCO
                 }
                 #endregion
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                Trace.TraceError(ex.ToString());
+            }
         }
 
         /// <summary>
