@@ -74,11 +74,15 @@ namespace PBXNewRock
                             doc.XmlResolver = null;
                             doc.LoadXml(xmlStr);
                             var record = new StringBuilder();
+                            bool skipRecord = false;
                             foreach (XmlNode node in doc.GetElementsByTagName("Cdr"))
                             {
                                 //备份问题的号码与话务所在的通道
                                 if (comingnum == ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText || voicemailcomingnum == ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText)
-                                    return;
+                                {
+                                    skipRecord = true;
+                                    break;
+                                }
 
 
                                 // The field order is id, callid, TimeStart, Type, Route, CPN,
@@ -95,7 +99,10 @@ namespace PBXNewRock
                                 {
                                     // Calls of type "LO" are dropped and never billed.
                                     if (((XmlElement)node).GetElementsByTagName("Type")[0].InnerText == "LO")
-                                        return;
+                                    {
+                                        skipRecord = true;
+                                        break;
+                                    }
                                     record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Type")[0].InnerText);
                                 }
                                 // A missing element makes the index return null, and the exception
@@ -111,7 +118,10 @@ namespace PBXNewRock
                                 {
                                     // Recordings whose path contains "voicemail" are not billed.
                                     if (((XmlElement)node).GetElementsByTagName("Recording")[0].InnerText.Contains("voicemail"))
-                                        return;
+                                    {
+                                        skipRecord = true;
+                                        break;
+                                    }
                                     record.AppendFormat("|{0}", ((XmlElement)node).GetElementsByTagName("Recording")[0].InnerText);
                                 }
                                 record.Append(",");
@@ -120,12 +130,14 @@ namespace PBXNewRock
                                 // Type as optional.
                                 if (((XmlElement)node).GetElementsByTagName("Type")[0].InnerText == "IN" && ((((XmlElement)node).GetElementsByTagName("CPN")[0].InnerText).Length <= 0))
                                 {
-                                    return;
+                                    skipRecord = true;
+                                    break;
                                 }
                             }
                             // Each chunk is sent as one line, even when it holds several Cdr
                             // nodes.
-                            pbxCommon.ProcessOriginRecord(record.ToString());
+                            if (!skipRecord)
+                                pbxCommon.ProcessOriginRecord(record.ToString());
 
                         }
                     }
