@@ -151,8 +151,9 @@ namespace PBXNortel
                                 // A FROMTRANSFER call gets the station of the last TRANSFERRED
                                 // call seen, so records must arrive in order. Before any transfer
                                 // it is null, which appends "&&". If there is no comma after
-                                // "STN=", this line throws and the rest of the batch is lost.
-                                uPCallNumber = vSplitArray[1].Substring(0, vSplitArray[1].IndexOf(','));
+                                // "STN=", the rest of the record is taken as the station.
+                                int vCommaIndex = vSplitArray[1].IndexOf(',');
+                                uPCallNumber = vCommaIndex >= 0 ? vSplitArray[1].Substring(0, vCommaIndex) : vSplitArray[1];
                             }
                             else if (vDisplay.Contains("FROMTRANSFER"))
                             {
