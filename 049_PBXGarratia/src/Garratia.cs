@@ -57,7 +57,14 @@ namespace PBXGarratia
                         {
                             string sBPath = xmlBill + "</root>";
                             XmlDocument xDoc = new XmlDocument();
-                            xDoc.LoadXml(sBPath);
+                            try
+                            {
+                                xDoc.LoadXml(sBPath);
+                            }
+                            catch (XmlException)
+                            {
+                                continue;
+                            }
                             StringBuilder sb = new StringBuilder();
                             // Child order of <root> sets the field order of the pipe record, so
                             // the shared handler depends on the element order the exchange sends.
