@@ -188,7 +188,7 @@ namespace PBXToshiba
                         // A CF end line on an unconfirmed trunk copies its duration and extension
                         // into the held start and holds it as H. Nothing is sent until a later
                         // line resumes or flushes it.
-                        if (telNumber.StartsWith("CF"))
+                        if (telNumber.StartsWith("CF") && startDic.ContainsKey(keyList[0]))
                         {
                             if (!startDic[keyList[0]].StartsWith("G"))
                             {
@@ -291,12 +291,12 @@ namespace PBXToshiba
         }
 
         /// <summary>
-        /// Precondition: when startDic is not empty, trunk must be a key. The held duration is
-        /// added, and the record is removed and sent. An empty startDic makes this a no-op.
+        /// The held duration is added, and the record is removed and sent. A trunk that is not
+        /// a key in startDic makes this a no-op.
         /// </summary>
         public void AddCallDuration(string trunk, string callDuration)
         {
-            if (startDic.Count > 0)
+            if (startDic.ContainsKey(trunk))
             {
 
                 string str = startDic[trunk];
