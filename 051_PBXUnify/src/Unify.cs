@@ -82,7 +82,8 @@ namespace PBXUnify
 
         public void ProcessOriginRecord(string originRecord)
         {
-            // Any exception, including a null batch, is swallowed and skips the rest of the batch.
+            // A null batch is swallowed. A record that fails is reported through Trace and the rest
+            // of the batch goes on.
             // Items already handed to the converter stay handed over.
             try
             {
@@ -91,8 +92,15 @@ namespace PBXUnify
                 originRecord = originRecord.Replace("@#@&", "‖");
                 foreach (var item in originRecord.Split('‖'))
                 {
-                    pbxCommon.ProcessOriginRecord(item);
-                    LogWriteFunc("转换后话单", item, "Unify_OSV");
+                    try
+                    {
+                        pbxCommon.ProcessOriginRecord(item);
+                        LogWriteFunc("转换后话单", item, "Unify_OSV");
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Diagnostics.Trace.TraceError("{0}{1}{2}", ex, Environment.NewLine, item);
+                    }
                 }
             }
             catch { }
