@@ -92,8 +92,8 @@ namespace PBXYealink
         {
             try
             {
-                // An empty string is skipped. A null string throws here, and the empty catch below
-                // swallows it.
+                // An empty string is skipped. A null string throws here, and the catch below
+                // traces it.
                 if (originRecord.Length > 0)
                 {
                     // The marker is turned back into CRLF before parsing. This restores line
@@ -211,7 +211,7 @@ namespace PBXYealink
                         convertRecord.AppendFormat("{0}|", yealink.uuid);
 
                         // The line is logged before it is processed. It stays in the daily file
-                        // even if processing then throws and the exception is swallowed.
+                        // even if processing then throws and the exception is caught below.
                         LogWriteFunc(convertRecord.ToString());
                         pbxCommon.ProcessOriginRecord(convertRecord.ToString());
 
@@ -279,8 +279,9 @@ namespace PBXYealink
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Trace.TraceError("{0}{1}{2}", ex, Environment.NewLine, originRecord);
             }
         }
 
