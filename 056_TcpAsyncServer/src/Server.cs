@@ -74,6 +74,7 @@ namespace TcpAsyncServer
         byte[] result = new byte[1024];
         //定义套接字
         System.Net.Sockets.Socket client = null;
+        private readonly SemaphoreSlim sendGate = new SemaphoreSlim(1, 1);
         public event Action<string> ConnectEvent;
         public event Action<Exception> ExceptionEvent;
         public event ReceiveDelegate ReceiveEvent;
@@ -87,19 +88,21 @@ namespace TcpAsyncServer
 
         public void Connet(string addr)
         {
+            sendGate.Wait();
             try
             {
                 // addr must have the form "ip:port"; a missing colon, bad address or bad port
                 // throws and is reported through ExceptionEvent.
                 IPEndPoint sever = new IPEndPoint(IPAddress.Parse(addr.Split(':')[0]), int.Parse(addr.Split(':')[1]));
 
-                // The client field is replaced on every call, so a second send started before the
-                // first callback finishes overwrites it.
+                // Each call waits until the previous send has finished before the client field
+                // is replaced.
                 client = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 client.BeginConnect(sever, new AsyncCallback(ConnectCallback), client);  
             }
             catch (Exception ex)
             {
+                sendGate.Release();
                 if (ExceptionEvent != null)
                 {
                     ExceptionEvent(ex);
@@ -126,6 +129,10 @@ namespace TcpAsyncServer
                 {
                     ExceptionEvent(ex);
                 }
+            }
+            finally
+            {
+                sendGate.Release();
             }
         }
 
@@ -389,7 +396,19 @@ namespace TcpAsyncServer
 
             while (true)
             {
-                Socket clientSocket = socket.Accept();
+                Socket clientSocket;
+                try
+                {
+                    clientSocket = socket.Accept();
+                }
+                catch (SocketException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
                 Thread receiveThread = new Thread(ReceiveMessage);
                 receiveThread.Start(clientSocket);
             }
@@ -397,6 +416,7 @@ namespace TcpAsyncServer
         private void ReceiveMessage(object clientSocket)
         {
             Socket myClientSocket = (Socket)clientSocket;
+            byte[] result = new byte[1024];
             while (true)
             {
                 try
@@ -407,7 +427,7 @@ namespace TcpAsyncServer
                     if (receiveNumber == 0)
                         return;
                     string str = Encoding.UTF8.GetString(result, 0, receiveNumber);
-                    // The shared result buffer is used by every client thread at once.
+                    // Each client thread receives into its own buffer.
                     ReceiveEvent(str);
                 }
                 catch (Exception)
@@ -473,9 +493,8 @@ namespace TcpAsyncServer
                 var SocketR = socket;
                 if (SocketR != null)
                 {
-                    // Accept blocks until a client connects.
-                    Socket newclient = SocketR.Accept();
-                    newclient.Close();
+                    // Closing the socket ends the blocking Accept on the listening thread.
+                    SocketR.Close();
                 }
                 isStart = false;
             }
