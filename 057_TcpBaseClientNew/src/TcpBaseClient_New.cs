@@ -221,7 +221,15 @@ namespace TcpBaseClient_New
                 else
                 {
                     client = new TcpClient(localPoint);
-                    client.Connect(hostName, remotePort);
+                    try
+                    {
+                        client.Connect(hostName, remotePort);
+                    }
+                    catch
+                    {
+                        client.Close();
+                        throw;
+                    }
                 }
                 stream = client.GetStream();
                 this.isClosed = false;
@@ -313,6 +321,8 @@ namespace TcpBaseClient_New
         private void Receive(int receiveBufSize)
         {
             Byte[] bytes = new Byte[receiveBufSize];
+            Decoder decoder = coding.GetDecoder();
+            char[] chars = new char[coding.GetMaxCharCount(receiveBufSize)];
             string receiveMsg = string.Empty;
             string message = string.Empty;
             Exception exception = null;
@@ -325,7 +335,8 @@ namespace TcpBaseClient_New
                     // the loop this way still reaches the finally block while isStart is true.
                     if (j == 0)
                         break;
-                    message = coding.GetString(bytes, 0, j);
+                    int charCount = decoder.GetChars(bytes, 0, j, chars, 0);
+                    message = new string(chars, 0, charCount);
                     // Mode order: with MessageLength 0 and no EndString each read is passed on
                     // whole; a positive MessageLength wins over EndString; a negative
                     // MessageLength with no EndString drops the data.
@@ -345,9 +356,9 @@ namespace TcpBaseClient_New
                         while (receiveMsg.Length >= MessageLength)
                         {
                             string receiveCmd = receiveMsg.Substring(0, MessageLength);
-                            // Pieces are counted in decoded characters, not bytes, and a
-                            // multi-byte character split across two reads is decoded from each
-                            // part on its own.
+                            // Pieces are counted in decoded characters, not bytes; a
+                            // multi-byte character split across two reads is decoded once
+                            // both parts have arrived.
                             receiveMsg = receiveMsg.Substring(MessageLength);
                             if (this.ReceiveMssageDelegate != null)
                             {
@@ -461,8 +472,10 @@ namespace TcpBaseClient_New
             {
                 // Closing the socket makes a Read that is waiting in the receive thread fail,
                 // which ends that thread.
-                client.Client.Close();
-                stream.Close();
+                if (client.Client != null)
+                    client.Client.Close();
+                if (stream != null)
+                    stream.Close();
                 client.Close();
             }
         }
