@@ -30,7 +30,14 @@ namespace Galdevia.IPOffice.WhoIs2.Model
         }
 
         void RemoveAllWhoIs()
-        { m_lstWhoIs.Clear(); }
+        {
+            foreach (WhoIs2 whoIs2Scan in m_lstWhoIs)
+            {
+                whoIs2Scan.StopScan();
+                whoIs2Scan.eFoundIPO -= new WhoIs2.FoundIPO(FoundIPO);
+            }
+            m_lstWhoIs.Clear();
+        }
 
         bool Scan()
         {
