@@ -133,6 +133,8 @@ namespace XMLFileDLL
                     reader.XmlResolver = null;
                     bool flag = true;
 
+                    try
+                    {
                     while (reader.Read())
                     {
 
@@ -194,10 +196,15 @@ namespace XMLFileDLL
                             }
                         }
                     }
+                    }
+                    catch (XmlException)
+                    {
+                        // A record still being written ends this read; it is read again on the next change.
+                    }
 
                     // flag stays true only when no node lies past curIndex. The resume point then
-                    // becomes line 2.
-                    if (flag) { curIndex = 2; }
+                    // becomes at least line 2.
+                    if (flag && curIndex < 2) { curIndex = 2; }
                 }
 
                 isOpen = false;
