@@ -77,10 +77,13 @@ namespace Yeastar_SInterface
                     SendHeartbeat(Token);
 
                     //订阅消息
+                    server.ReceiveEvent -= new TcpAsyncServer.Server.ReceiveDelegate(Server_ReceiveEvent);
                     server.ReceiveEvent += new TcpAsyncServer.Server.ReceiveDelegate(Server_ReceiveEvent);
-                    // Handlers are attached on each successful login, so repeated logins would
-                    // forward each event more than once.
+                    // Handlers are detached before being attached, so repeated logins forward
+                    // each event only once.
+                    server.ExceptionEvent -= new Action<Exception>(Server_ExceptionEvent);
                     server.ExceptionEvent += new Action<Exception>(Server_ExceptionEvent);
+                    server.ConnectEvent -= new Action<string>(Server_ConnectEvent);
                     server.ConnectEvent += new Action<string>(Server_ConnectEvent);
 
                     //监听端口，收到的消息在上面直接处理
@@ -146,9 +149,15 @@ namespace Yeastar_SInterface
                     // The first heartbeat is sent about 1 second after start, then once every 1 s
                     // + 10 min, about 601 seconds apart.
                     Thread.Sleep(1000);
-                    // The response and any exception are not handled; an exception here ends the
-                    // thread and stops all further heartbeats.
-                    CommMethod.PostJson(urlHeartbeat, sbHeartbeat.ToString());
+                    // The response is not handled; a failed post is skipped and the next heartbeat
+                    // is tried on schedule.
+                    try
+                    {
+                        CommMethod.PostJson(urlHeartbeat, sbHeartbeat.ToString());
+                    }
+                    catch (Exception)
+                    {
+                    }
                     Thread.Sleep(10 * 60000);
                 }
             });
