@@ -409,9 +409,9 @@ namespace FactoryDataBase
         {
             try
             {
-                if (sql.IndexOf("WHERE", StringComparison.CurrentCultureIgnoreCase) == -1)
+                if (sql.IndexOf("WHERE", StringComparison.CurrentCultureIgnoreCase) == -1 && likeParam.Count > 0)
                     sql += " WHERE " + GetCombineSQL(likeParam);
-                else
+                else if (likeParam.Count > 0)
                 {
                     sql += " AND " + GetCombineSQL(likeParam);
                 }
