@@ -124,8 +124,9 @@ namespace TXTFileDLL
             string chrono = node1.InnerText;
             string pre_path = node3.InnerText;
             // This keeps trying until the file opens. A failed open or read closes whatever was
-            // opened and the loop tries again, so a file held open by another process makes this
-            // handler wait.
+            // opened and the loop tries again after a pause, so a file held open by another process
+            // makes this handler wait; a file that is gone or a saved index that is not a number
+            // ends this read.
             while (!isOpen)
             {
                 try
@@ -172,7 +173,7 @@ namespace TXTFileDLL
                     // back to the settings file only after the new lines have been reported.
                     curIndex = i;
                 }
-                catch
+                catch (Exception ex)
                 {
                     if (sr != null)
                     {
@@ -182,6 +183,16 @@ namespace TXTFileDLL
                     {
                         fs.Close();
                     }
+                    if (!(ex is IOException) || !File.Exists(e.FullPath))
+                    {
+                        isOpen = false;
+                        if (ExceptionEvent != null)
+                        {
+                            ExceptionEvent(ex);
+                        }
+                        return;
+                    }
+                    System.Threading.Thread.Sleep(100);
                 }
             }
 

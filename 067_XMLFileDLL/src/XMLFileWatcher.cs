@@ -117,12 +117,18 @@ namespace XMLFileDLL
                 }
 
 
-                // This retries with no delay until the file can be opened, and it blocks the event
-                // thread while the phone system holds the file. The handle is only a probe and is
-                // closed at once, before the real read.
+                // This retries after a pause until the file can be opened, and it blocks the event
+                // thread while the phone system holds the file; a file that is gone ends this read.
+                // The handle is only a probe and is closed at once, before the real read.
                 IntPtr vHandle = _lopen(e.FullPath, OF_READWRITE | OF_SHARE_DENY_NONE);
                 while (vHandle == HFTLE_ERROR)
                 {
+                    if (!File.Exists(e.FullPath))
+                    {
+                        isOpen = false;
+                        return;
+                    }
+                    System.Threading.Thread.Sleep(100);
                     vHandle = _lopen(e.FullPath, OF_READWRITE | OF_SHARE_DENY_NONE);
                     System.Diagnostics.Debug.WriteLine("被占用");
                 }
