@@ -623,12 +623,12 @@ namespace BillCommon
                               {
                                   // This direction check uses the captured original direction,
                                   // not rec.CallDirection as rewritten by the file outputs
-                                  // above.
+                                  // above. An entry rejecting it is skipped, as in the file loop.
                                   if (callDire != "去电")
                                   {
                                       if (!outUDP.OutputType.Contains(callDire))
                                       {
-                                          return;
+                                          continue;
                                       }
                                   }
                                   string hostIp = outUDP.RecordRemoteIP;
@@ -808,7 +808,7 @@ namespace BillCommon
                                   {
                                       if (!outUDP.OutputType.Contains(callDire))
                                       {
-                                          return;
+                                          continue;
                                       }
                                   }
 
