@@ -300,7 +300,7 @@ namespace BillCommon
                                     }
                                     if (dt1.Rows.Count > 0)
                                     {
-                                        if (dt1.Rows[dt1.Rows.Count - 1]["datetime"] != null)
+                                        if (dt1.Rows[dt1.Rows.Count - 1]["datetime"] != null && dt1.Rows[dt1.Rows.Count - 1]["datetime"] != DBNull.Value)
                                         {
                                             string time = dt1.Rows[dt1.Rows.Count - 1]["datetime"].ToString();
                                             if (time.ToUpper().Contains("PM"))
@@ -353,7 +353,7 @@ namespace BillCommon
                                         {
                                             if (dt1.Columns[k].ColumnName == "datetime")
                                             {
-                                                if (dt1.Rows[i]["datetime"] != null)
+                                                if (dt1.Rows[i]["datetime"] != null && dt1.Rows[i]["datetime"] != DBNull.Value)
                                                 {
                                                     string time =  dt1.Rows[i]["datetime"].ToString();
                                                     if (time.ToUpper().Contains("PM"))
@@ -373,6 +373,10 @@ namespace BillCommon
                                                         DateTime timeCovert = Convert.ToDateTime(time.ToUpper().Replace(" AM", ""));
                                                         stb.AppendFormat("{0},", timeCovert.AddHours(timeCovert.Hour == 12 ? -12.0 : 0.0).ToString("yyyy-MM-dd HH:mm:ss"));
                                                     }
+                                                }
+                                                else
+                                                {
+                                                    stb.Append(",");
                                                 }
                                                 
                                             }
