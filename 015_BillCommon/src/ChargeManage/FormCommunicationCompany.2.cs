@@ -475,9 +475,9 @@ namespace BillCommon.ChargeManage
             {
                 string[] arr = tnName.Split(new char[] { '-' });
                 AreaCode = arr[0];
-                // This assumes at least three '-'-separated parts; a node with only one '-' fails
-                // here.
-                OperatorName = arr[2];
+                // The last '-'-separated part is the operator name, so an area name with '-' still
+                // matches.
+                OperatorName = arr[arr.Length - 1];
             }
             Operator _operator = Operators.Find(
                 delegate(Operator o)
@@ -585,12 +585,12 @@ namespace BillCommon.ChargeManage
             {
                 string tnName = tvCompany.SelectedNode.Text;
                 string[] arr = tnName.Split(new char[] { '-' });
-                // Text is used only when it splits into exactly three parts, so an area or
-                // operator name that contains '-' is skipped.
-                if (arr.Length == 3)
+                // Text is used only when it splits into at least three parts; the last part is the
+                // operator name, so an area name that contains '-' still matches.
+                if (arr.Length >= 3)
                 {
                     string strAreaCode =arr[0];
-                    string strOperatorName=arr[2];
+                    string strOperatorName=arr[arr.Length - 1];
                     Operator _operator = Operators.Find(
                        delegate(Operator o)
                        {

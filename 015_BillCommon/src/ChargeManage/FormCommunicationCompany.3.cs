@@ -31,10 +31,9 @@ namespace BillCommon.ChargeManage
             {
                 string[] colls = strName.Split('-');
                 AreaCode = colls[0];
-                // Index 2 is taken as the operator name, so a node text with fewer than three '-'
-                // separated parts cannot be parsed here. An area or operator name that itself
-                // contains '-' shifts the parts.
-                OperatorName = colls[2];
+                // The last part is taken as the operator name, so an area name that itself
+                // contains '-' still matches.
+                OperatorName = colls[colls.Length - 1];
 
             }
             // Without a '-' both keys stay empty, so only an operator with an empty area code and
