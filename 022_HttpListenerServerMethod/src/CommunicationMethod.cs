@@ -273,7 +273,15 @@ namespace HttpListenerServerMethod
                     // used without restarting the thread.
                     string url="https://" + paramArray[1] + "/API/heartbeat?token="+result.token;
                     string postJson="{\"url\":\""+paramArray[0]+"\"}";
-                    string str = CommMethod.PostJson(url, postJson);
+                    // A failed post is logged and the next heartbeat is tried on schedule.
+                    try
+                    {
+                        string str = CommMethod.PostJson(url, postJson);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogWriter.Log.Error(ex, new StackTrace(ex));
+                    }
                 }
             }
         }
