@@ -1,5 +1,5 @@
 -- Table S_U_OPERATELOG, the operation log that MySqlExecuter.ExecuteSQL / MySqlTrans.ExecuteSQL (with an OPType)
--- and AddOperateLog write to, and GETDATE(), which their INSERT calls, for MySQL / MariaDB.
+-- and AddOperateLog write to, for MySQL / MariaDB.
 CREATE TABLE IF NOT EXISTS S_U_OPERATELOG (
     ID INT AUTO_INCREMENT PRIMARY KEY,
     OPERATION VARCHAR(1000),
@@ -11,5 +11,3 @@ CREATE TABLE IF NOT EXISTS S_U_OPERATELOG (
     OPIP VARCHAR(50),
     OPMACHNAME VARCHAR(100)
 ) DEFAULT CHARSET = utf8mb4;
-DROP FUNCTION IF EXISTS GETDATE;
-CREATE FUNCTION GETDATE() RETURNS DATETIME NO SQL RETURN NOW();

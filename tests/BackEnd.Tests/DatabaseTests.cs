@@ -87,6 +87,8 @@ namespace BackEnd.Tests
         [Fact]
         public void ExecuteSQL_with_an_operation_type_writes_its_audit_row()
         {
+            // MySQL has no GETDATE(); one left in the database would hide an INSERT that calls it.
+            MySqlExecuter.ExecuteSQL(MySqlConnString, "DROP FUNCTION IF EXISTS GETDATE");
             Assert.Equal(0, MySqlExecuter.ExecuteSQL(MySqlConnString, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "S_U_OPERATELOG.sql"))));
             string table = NewTable(1);
             string machine = Guid.NewGuid().ToString("N");
