@@ -45,6 +45,7 @@ namespace BackEnd.Tests
             Assert.True(db.CommitTrans());
             Assert.Equal(0L, Convert.ToInt64(db.ExecuteScalar("SELECT COUNT(*) FROM " + table + " WHERE name = 'undone'", null, true)));
             Assert.Equal(1L, Convert.ToInt64(db.ExecuteScalar("SELECT COUNT(*) FROM " + table + " WHERE name = 'kept'", null, true)));
+            Assert.Equal(1, db.ExecuteLikeNonQuery("DELETE FROM " + table + " WHERE id = 7", new Dictionary<string, object>(), null, true));
 
             Assert.True(db.ExecuteConnection(DbHost, DbName, DbUser, DbPassword, DbPort, false));
             Assert.False(db.ExecuteConnection(DbHost, DbName, DbUser, "wrong", DbPort, false));

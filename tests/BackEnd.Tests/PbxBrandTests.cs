@@ -170,9 +170,13 @@ namespace BackEnd.Tests
         public void NewRock_OM_xml()
         {
             string xml = "<Cdr id=\"1001\"><callid>3127</callid><TimeStart>20240501101530</TimeStart><Type>OU</Type><Route>OP</Route><CPN>8001</CPN><CDPN>013812345678</CDPN><TimeEnd>20240501101740</TimeEnd><Duration>125</Duration><TrunkNumber>1</TrunkNumber><Recording>20240501/8001_013812345678_101530.wav</Recording></Cdr>";
-            var b = Run(new PBXNewRock.NewRock(), "OM", Param(x => { x.Callout_tag_location = Field(C, 3); x.Callout_tag = "OU"; x.Callin_bill = true; x.Callin_tag_location = Field(C, 3); x.Callin_tag = "IN"; x.Callin_location = Field(C, 5); x.In_ext_location = Field(C, 6);
+            var om = Param(x => { x.Callout_tag_location = Field(C, 3); x.Callout_tag = "OU"; x.Callin_bill = true; x.Callin_tag_location = Field(C, 3); x.Callin_tag = "IN"; x.Callin_location = Field(C, 5); x.In_ext_location = Field(C, 6);
                 x.Out_ext_location = Field(C, 5); x.Callout_location = Field(C, 6); x.Out_Trunk_location = "S‖9‖,‖1‖|"; x.In_Trunk_location = "S‖9‖,‖1‖|";
-                x.Year_location = After(C, 2, 1, 4); x.Month_location = After(C, 2, 5, 2); x.Day_location = After(C, 2, 7, 2); x.Start_hour_location = After(C, 2, 9, 2); x.Start_minute_location = After(C, 2, 11, 2); x.Start_second_location = After(C, 2, 13, 2); x.Call_second_location = Field(C, 8); }), xml);
+                x.Year_location = After(C, 2, 1, 4); x.Month_location = After(C, 2, 5, 2); x.Day_location = After(C, 2, 7, 2); x.Start_hour_location = After(C, 2, 9, 2); x.Start_minute_location = After(C, 2, 11, 2); x.Start_second_location = After(C, 2, 13, 2); x.Call_second_location = Field(C, 8); });
+            var b = Run(new PBXNewRock.NewRock(), "OM", om, xml);
+            Assert.Equal(Out + "1 2024-05-01 10:15:30 10:17:35 00:02:05", Show(b.Single()));
+            // In a batch the local call is not billed, and the outgoing call after it is.
+            b = Run(new PBXNewRock.NewRock(), "OM", om, xml.Replace(">OU<", ">LO<") + xml + "@#@&");
             Assert.Equal(Out + "1 2024-05-01 10:15:30 10:17:35 00:02:05", Show(b.Single()));
         }
 

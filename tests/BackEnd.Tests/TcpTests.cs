@@ -1,9 +1,11 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 using static BackEnd.Tests.TestSettings;
 
@@ -81,7 +83,9 @@ namespace BackEnd.Tests
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var client = new TcpBaseClient_New.TcpBaseClient_New { IsAutoConnect = true };
+            var client = new TcpBaseClient_New.TcpBaseClient_New { IsAutoConnect = true, EndString = "\n" };
+            var got = new ConcurrentQueue<string>();
+            client.ReceiveEvent += s => got.Enqueue(s);
             int connects = 0, disconnects = 0;
             client.ConnectEvent += s => Interlocked.Increment(ref connects);
             client.DisconnectEvent += s => Interlocked.Increment(ref disconnects);
@@ -98,6 +102,13 @@ namespace BackEnd.Tests
                     var buf = new byte[8];
                     second.GetStream().ReadTimeout = 5000;
                     Assert.Equal("ijkl", Encoding.UTF8.GetString(buf, 0, second.GetStream().Read(buf, 0, 8)));
+                    // A character whose bytes arrive in two reads is decoded whole.
+                    byte[] text = Encoding.UTF8.GetBytes("中文\n");
+                    second.GetStream().Write(text, 0, 2);
+                    Thread.Sleep(300);
+                    second.GetStream().Write(text, 2, text.Length - 2);
+                    Assert.True(WaitUntil(() => got.Count == 1));
+                    Assert.Equal("中文\n", got.Single());
                 }
             }
             finally { client.Close(); listener.Stop(); }
@@ -154,6 +165,10 @@ namespace BackEnd.Tests
                 }
             }
             finally { server.Dispose(); }
+            // The blocking server's Dispose_New returns with no client connecting.
+            var blocking = new TcpAsyncServer.Server();
+            blocking.SocketServie(IPAddress.Loopback, FreePort());
+            Assert.True(Task.Run(() => blocking.Dispose_New()).Wait(5000), "Dispose_New did not return");
         }
     }
 }
