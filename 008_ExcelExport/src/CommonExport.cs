@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using ExcelOperate.WriteExcel;
+using org.in2bits.MyXls;
 using System.Windows.Forms;
 using System.Diagnostics;
 

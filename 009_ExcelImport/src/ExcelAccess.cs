@@ -27,7 +27,7 @@ namespace ExcelImport
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         FileInfo fileInfo = new FileInfo(sfd.FileName);
-                        ExcelOperate.WriteExcel.XlsDocument xls = new ExcelOperate.WriteExcel.XlsDocument();
+                        org.in2bits.MyXls.XlsDocument xls = new org.in2bits.MyXls.XlsDocument();
                         // Only the bare name is set here, because the directory is passed
                         // separately to Save.
                         xls.FileName = fileInfo.Name;
@@ -46,8 +46,8 @@ namespace ExcelImport
                         for (int sheetI = 1; sheetI <= sheetCount; sheetI++)
                         {
                             string sheetName = "sheet" + sheetI.ToString();
-                            ExcelOperate.WriteExcel.Worksheet sheet = xls.Workbook.Worksheets.Add(sheetName);
-                            ExcelOperate.WriteExcel.Cells cells = sheet.Cells;
+                            org.in2bits.MyXls.Worksheet sheet = xls.Workbook.Worksheets.Add(sheetName);
+                            org.in2bits.MyXls.Cells cells = sheet.Cells;
 
                             //设置列名
                             for (int i = 0; i < rowCount; i++)

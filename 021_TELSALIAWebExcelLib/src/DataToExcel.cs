@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Data;
-using ExcelOperate.WriteExcel;
+using org.in2bits.MyXls;
 using System.Web;
 using System.Text;
 
@@ -14,7 +14,7 @@ namespace TELSALIA.Web.ExcelLib
     {
         private string _filePath;
         private string _fileName;
-        private ExcelOperate.WriteExcel.XlsDocument doc;
+        private org.in2bits.MyXls.XlsDocument doc;
 
         /// <summary>
         /// 创建EXCEL的文件名称
@@ -82,7 +82,7 @@ namespace TELSALIA.Web.ExcelLib
         {
             try
             {
-                ExcelOperate.WriteExcel.XF XFStyle = doc.NewXF();
+                org.in2bits.MyXls.XF XFStyle = doc.NewXF();
                 XFStyle.TopLineStyle = 1;
                 XFStyle.TopLineColor = Colors.Black;
                 XFStyle.LeftLineStyle = 1;

@@ -81,7 +81,7 @@ namespace BackEnd.Tests
             var export = new ExcelExport.CommonExport(Table(10001));
             var dialog = (SaveFileDialog)typeof(ExcelExport.CommonExport).GetField("saveFileDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(export);
             dialog.FileName = file;
-            var doc = (ExcelOperate.WriteExcel.XlsDocument)typeof(ExcelExport.CommonExport).GetField("doc", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(export);
+            var doc = (org.in2bits.MyXls.XlsDocument)typeof(ExcelExport.CommonExport).GetField("doc", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(export);
             doc.FileName = file;
             typeof(ExcelExport.CommonExport).GetMethod("CreateExcel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(export, new object[] { Table(10001) });
             var sheets = Read(file);

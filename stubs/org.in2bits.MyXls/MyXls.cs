@@ -1,4 +1,4 @@
-// Stand-in for the outside library ExcelOperate.WriteExcel, which no registry serves: the members that
+// Stand-in for the outside library org.in2bits.MyXls, which no registry serves: the members that
 // CommonExport (008), DataToExcel (021) and ExcelAccess (009) use, writing real .xls files through NPOI (HSSF).
 // Rows and columns count from 1. A cell keeps the style its XF had when the cell was added.
 using System;
@@ -7,7 +7,7 @@ using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
-namespace ExcelOperate.WriteExcel
+namespace org.in2bits.MyXls
 {
     public class XlsDocument
     {
