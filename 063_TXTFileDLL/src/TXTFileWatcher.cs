@@ -23,7 +23,7 @@ namespace TXTFileDLL
 
         public const int OF_READWRITE = 2;
         public const int OF_SHARE_DENY_NONE = 0x40;
-        public readonly IntPtr HFTLE_ERROR = new IntPtr(-1);
+        public readonly IntPtr HFILE_ERROR = new IntPtr(-1);
         private bool isOpen = false;
         private int curIndex = 0;
         private FileStream fs;

@@ -10,7 +10,7 @@ namespace XMLFileDLL
     {
         public const int OF_READWRITE = 2;
         public const int OF_SHARE_DENY_NONE = 0x40;
-        public readonly IntPtr HFTLE_ERROR = new IntPtr(-1);
+        public readonly IntPtr HFILE_ERROR = new IntPtr(-1);
         [DllImport("Kernel32.dll")]
         public static extern IntPtr _lopen(string lpPathName, int iReadWrite);
         [DllImport("Kernel32.dll")]
@@ -121,7 +121,7 @@ namespace XMLFileDLL
                 // thread while the phone system holds the file; a file that is gone ends this read.
                 // The handle is only a probe and is closed at once, before the real read.
                 IntPtr vHandle = _lopen(e.FullPath, OF_READWRITE | OF_SHARE_DENY_NONE);
-                while (vHandle == HFTLE_ERROR)
+                while (vHandle == HFILE_ERROR)
                 {
                     if (!File.Exists(e.FullPath))
                     {
