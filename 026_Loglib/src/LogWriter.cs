@@ -87,7 +87,8 @@ namespace Loglib
                 lock (_lock)
                 {
                     // The append flag creates the file on the first write of the day and adds to
-                    // it afterwards.
+                    // it afterwards. The writer is closed inside the lock whether or not the write
+                    // succeeds, so the file is released after every entry.
                     using (_streamWriter = new StreamWriter(path, true))
                     {
                         // Each entry opens with a time-only header between separator lines. The date
@@ -99,18 +100,6 @@ namespace Loglib
                 }
             }
             catch (Exception ex) { throw ex; }
-            finally
-            {
-                // Closes the writer whether or not the write succeeded, so the file is released
-                // after every entry.
-                lock (_lock)
-                {
-                    if (_streamWriter != null)
-                    {
-                        _streamWriter.Close();
-                    }
-                }
-            }
         }
         /// <summary>
         /// txt文本中写入错误Log日志
@@ -138,16 +127,6 @@ namespace Loglib
                 }
             }
             catch (Exception ex) { throw ex; }
-            finally
-            {
-                lock (_lock)
-                {
-                    if (_streamWriter != null)
-                    {
-                        _streamWriter.Close();
-                    }
-                }
-            }
         }
         /// <summary>
         /// txt文本中写入指定的Log日志
@@ -171,16 +150,6 @@ namespace Loglib
                 }
             }
             catch (Exception ex) { throw ex; }
-            finally
-            {
-                lock (_lock)
-                {
-                    if (_streamWriter != null)
-                    {
-                        _streamWriter.Close();
-                    }
-                }
-            }
         }
         /// <summary>
         /// 创建Log文件夹
