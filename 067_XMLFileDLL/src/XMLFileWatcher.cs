@@ -138,6 +138,7 @@ namespace XMLFileDLL
                     XmlTextReader reader = new XmlTextReader(sr);
                     reader.XmlResolver = null;
                     bool flag = true;
+                    int startIndex = curIndex;
 
                     try
                     {
@@ -146,9 +147,9 @@ namespace XMLFileDLL
 
 
                         // Progress is tracked by line number, not by record. Any node on a line at
-                        // or before curIndex is skipped, so a record that starts on the same line
-                        // where the last saved one ended is never read.
-                        if (reader.LineNumber > curIndex)
+                        // or before the index saved by the last read is skipped, so a record that
+                        // starts on the line where that read's last record ended is never read.
+                        if (reader.LineNumber > startIndex)
                         {
                             flag = false;
                             switch (reader.NodeType)
@@ -208,7 +209,7 @@ namespace XMLFileDLL
                         // A record still being written ends this read; it is read again on the next change.
                     }
 
-                    // flag stays true only when no node lies past curIndex. The resume point then
+                    // flag stays true only when no node lies past startIndex. The resume point then
                     // becomes at least line 2.
                     if (flag && curIndex < 2) { curIndex = 2; }
                 }

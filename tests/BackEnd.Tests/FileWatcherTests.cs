@@ -83,9 +83,11 @@ namespace BackEnd.Tests
             watcher.StartWatch();
             try
             {
-                File.WriteAllText(file, "<Tickets>\n<CallAccounting>\n<Ext>801</Ext>\n<Num>13800000000</Num>\n</CallAccounting>\n");
-                Assert.True(WaitUntil(() => got.Count >= 1));
+                // The second record starts on the line where the first one ends.
+                File.WriteAllText(file, "<Tickets>\n<CallAccounting>\n<Ext>801</Ext>\n<Num>13800000000</Num>\n</CallAccounting><CallAccounting><Ext>802</Ext></CallAccounting>\n");
+                Assert.True(WaitUntil(() => got.Count >= 2));
                 Assert.Equal("<CallAccounting><Ext>801,<Num>13800000000,", got.First().Substring(got.First().IndexOf("<CallAccounting>")));
+                Assert.Equal("<CallAccounting><Ext>802,", got.ElementAt(1));
             }
             finally { watcher.StopWatch(); }
         }
