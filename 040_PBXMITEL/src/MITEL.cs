@@ -50,13 +50,13 @@ namespace PBXMITEL
                     string sChinese = sMITEL;
                     string sTrans = sMITEL.Substring(28, 1);
                     string sBuHu = sMITEL.Substring(69, 1);
-                    // Exchanges the 7-character fields at offsets 28 and 69. Replace runs on each
-                    // half as a whole, so every match in that half is exchanged.
+                    // Exchanges the 7-character fields at offsets 28 and 69; the rest of the line
+                    // stays as it is.
                     if (sTrans == "T" || (sBuHu != "T" && sBuHu != "X"))
                     {
                         string sFormat = sMITEL.Substring(28, 7);
                         string sFormatTo = sMITEL.Substring(69, 7);
-                        sChinese = sChinese.Substring(0, 60).Replace(sFormat,sFormatTo) + sChinese.Substring(60, sChinese.Length - 60).Replace(sFormatTo, sFormat);
+                        sChinese = sChinese.Substring(0, 28) + sFormatTo + sChinese.Substring(35, 34) + sFormat + sChinese.Substring(76, sChinese.Length - 76);
                     }
                     // Offsets are read from the unswapped line; the swapped fields lie outside
                     // 41–61, so the result is the same.
