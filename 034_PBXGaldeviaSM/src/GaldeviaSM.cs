@@ -108,8 +108,8 @@ namespace PBXGaldeviaSM
         /// <param name="originRecord">原始话单</param>
         public void ProcessOriginRecord(string originRecord)
         {
-            // Any exception, including the one a null record raises, is swallowed. It ends
-            // processing of that record's remaining lines.
+            // A null record is swallowed. A line that fails is reported through Trace and the
+            // record's remaining lines go on.
             try
             {
                 if (originRecord.Length > 0)
@@ -126,7 +126,14 @@ namespace PBXGaldeviaSM
                         {
                             if (sBill[i].Trim().Length > 0)
                             {
-                                pbxCommon.ProcessOriginRecord(sLast + sBill[i]);
+                                try
+                                {
+                                    pbxCommon.ProcessOriginRecord(sLast + sBill[i]);
+                                }
+                                catch (Exception ex)
+                                {
+                                    System.Diagnostics.Trace.TraceError("{0}{1}{2}", ex, Environment.NewLine, sLast + sBill[i]);
+                                }
                             }
                         }
                     }

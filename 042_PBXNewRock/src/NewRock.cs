@@ -52,93 +52,100 @@ namespace PBXNewRock
                     string[] arrayAddToDatas = originRecord.Split(new char[] { '‖' });
                     foreach (string strOneLineData in arrayAddToDatas)
                     {
-                        string strOrign = strOneLineData + "</Cdr>";
-
-                        if (strOrign.ToUpper().Contains("<CDR") && strOrign.ToUpper().Contains("</CDR>"))
+                        try
                         {
-                            // Both values are read from the config file on disk for every chunk. A
-                            // missing key gives null, which never equals element text, so that
-                            // filter then does nothing.
-                            string comingnum = GetConfigValue("comingnum");
-                            string voicemailcomingnum = GetConfigValue("voicemailcomingnum");
-                            // This takes the text from the first opening tag up to, but not
-                            // including, the first closing tag, then adds the closing tag back.
-                            // For example, "ab<Cdr id='7'>..</Cdr>zz" becomes "<Cdr
-                            // id='7'>..</Cdr>". The tag search ignores case, but the "Cdr" element
-                            // lookup below does not.
-                            string xmlStr = strOrign.Substring(strOrign.ToUpper().IndexOf("<CDR"), strOrign.ToUpper().IndexOf("</CDR>") - strOrign.ToUpper().IndexOf("<CDR"));
-                            xmlStr += "</Cdr>";
-                            XmlDocument doc = new XmlDocument();
-                            // Without a resolver, LoadXml does not fetch external resources named
-                            // in the record.
-                            doc.XmlResolver = null;
-                            doc.LoadXml(xmlStr);
-                            var record = new StringBuilder();
-                            bool skipRecord = false;
-                            foreach (XmlNode node in doc.GetElementsByTagName("Cdr"))
+                            string strOrign = strOneLineData + "</Cdr>";
+
+                            if (strOrign.ToUpper().Contains("<CDR") && strOrign.ToUpper().Contains("</CDR>"))
                             {
-                                //备份问题的号码与话务所在的通道
-                                if (comingnum == ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText || voicemailcomingnum == ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText)
+                                // Both values are read from the config file on disk for every chunk. A
+                                // missing key gives null, which never equals element text, so that
+                                // filter then does nothing.
+                                string comingnum = GetConfigValue("comingnum");
+                                string voicemailcomingnum = GetConfigValue("voicemailcomingnum");
+                                // This takes the text from the first opening tag up to, but not
+                                // including, the first closing tag, then adds the closing tag back.
+                                // For example, "ab<Cdr id='7'>..</Cdr>zz" becomes "<Cdr
+                                // id='7'>..</Cdr>". The tag search ignores case, but the "Cdr" element
+                                // lookup below does not.
+                                string xmlStr = strOrign.Substring(strOrign.ToUpper().IndexOf("<CDR"), strOrign.ToUpper().IndexOf("</CDR>") - strOrign.ToUpper().IndexOf("<CDR"));
+                                xmlStr += "</Cdr>";
+                                XmlDocument doc = new XmlDocument();
+                                // Without a resolver, LoadXml does not fetch external resources named
+                                // in the record.
+                                doc.XmlResolver = null;
+                                doc.LoadXml(xmlStr);
+                                var record = new StringBuilder();
+                                bool skipRecord = false;
+                                foreach (XmlNode node in doc.GetElementsByTagName("Cdr"))
                                 {
-                                    skipRecord = true;
-                                    break;
-                                }
-
-
-                                // The field order is id, callid, TimeStart, Type, Route, CPN,
-                                // CDPN, TimeEnd, Duration, TrunkNumber, then an optional
-                                // "|Recording" and a trailing comma. The shared processor reads
-                                // fields by position. In this path a missing callid, TimeStart or
-                                // Type is left out, which shifts the later fields.
-                                record.AppendFormat("{0},", ((XmlElement)node).GetAttribute("id"));
-                                if (((XmlElement)node).GetElementsByTagName("callid")[0] != null)
-                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("callid")[0].InnerText);
-                                if (((XmlElement)node).GetElementsByTagName("TimeStart")[0] != null)
-                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("TimeStart")[0].InnerText);
-                                if (((XmlElement)node).GetElementsByTagName("Type")[0] != null)
-                                {
-                                    // Calls of type "LO" are dropped and never billed.
-                                    if (((XmlElement)node).GetElementsByTagName("Type")[0].InnerText == "LO")
+                                    //备份问题的号码与话务所在的通道
+                                    if (comingnum == ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText || voicemailcomingnum == ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText)
                                     {
                                         skipRecord = true;
                                         break;
                                     }
-                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Type")[0].InnerText);
-                                }
-                                // A missing element makes the index return null, and the exception
-                                // is swallowed by the empty catch. The record, and the rest of the
-                                // batch, is then dropped without notice.
-                                record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Route")[0].InnerText);
-                                record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("CPN")[0].InnerText);
-                                record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText);
-                                record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("TimeEnd")[0].InnerText);
-                                record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Duration")[0].InnerText);
-                                record.AppendFormat("{0}", ((XmlElement)node).GetElementsByTagName("TrunkNumber")[0].InnerText);
-                                if (((XmlElement)node).GetElementsByTagName("Recording")[0] != null)
-                                {
-                                    // Recordings whose path contains "voicemail" are not billed.
-                                    if (((XmlElement)node).GetElementsByTagName("Recording")[0].InnerText.Contains("voicemail"))
+
+
+                                    // The field order is id, callid, TimeStart, Type, Route, CPN,
+                                    // CDPN, TimeEnd, Duration, TrunkNumber, then an optional
+                                    // "|Recording" and a trailing comma. The shared processor reads
+                                    // fields by position. In this path a missing callid, TimeStart or
+                                    // Type is left out, which shifts the later fields.
+                                    record.AppendFormat("{0},", ((XmlElement)node).GetAttribute("id"));
+                                    if (((XmlElement)node).GetElementsByTagName("callid")[0] != null)
+                                        record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("callid")[0].InnerText);
+                                    if (((XmlElement)node).GetElementsByTagName("TimeStart")[0] != null)
+                                        record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("TimeStart")[0].InnerText);
+                                    if (((XmlElement)node).GetElementsByTagName("Type")[0] != null)
+                                    {
+                                        // Calls of type "LO" are dropped and never billed.
+                                        if (((XmlElement)node).GetElementsByTagName("Type")[0].InnerText == "LO")
+                                        {
+                                            skipRecord = true;
+                                            break;
+                                        }
+                                        record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Type")[0].InnerText);
+                                    }
+                                    // A missing element makes the index return null; the record is
+                                    // then reported through Trace and dropped.
+                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Route")[0].InnerText);
+                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("CPN")[0].InnerText);
+                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("CDPN")[0].InnerText);
+                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("TimeEnd")[0].InnerText);
+                                    record.AppendFormat("{0},", ((XmlElement)node).GetElementsByTagName("Duration")[0].InnerText);
+                                    record.AppendFormat("{0}", ((XmlElement)node).GetElementsByTagName("TrunkNumber")[0].InnerText);
+                                    if (((XmlElement)node).GetElementsByTagName("Recording")[0] != null)
+                                    {
+                                        // Recordings whose path contains "voicemail" are not billed.
+                                        if (((XmlElement)node).GetElementsByTagName("Recording")[0].InnerText.Contains("voicemail"))
+                                        {
+                                            skipRecord = true;
+                                            break;
+                                        }
+                                        record.AppendFormat("|{0}", ((XmlElement)node).GetElementsByTagName("Recording")[0].InnerText);
+                                    }
+                                    record.Append(",");
+                                    // Incoming calls with an empty caller number are dropped. This
+                                    // line needs a Type element even though the check above treats
+                                    // Type as optional.
+                                    if (((XmlElement)node).GetElementsByTagName("Type")[0].InnerText == "IN" && ((((XmlElement)node).GetElementsByTagName("CPN")[0].InnerText).Length <= 0))
                                     {
                                         skipRecord = true;
                                         break;
                                     }
-                                    record.AppendFormat("|{0}", ((XmlElement)node).GetElementsByTagName("Recording")[0].InnerText);
                                 }
-                                record.Append(",");
-                                // Incoming calls with an empty caller number are dropped. This
-                                // line needs a Type element even though the check above treats
-                                // Type as optional.
-                                if (((XmlElement)node).GetElementsByTagName("Type")[0].InnerText == "IN" && ((((XmlElement)node).GetElementsByTagName("CPN")[0].InnerText).Length <= 0))
-                                {
-                                    skipRecord = true;
-                                    break;
-                                }
+                                // Each chunk is sent as one line, even when it holds several Cdr
+                                // nodes.
+                                if (!skipRecord)
+                                    pbxCommon.ProcessOriginRecord(record.ToString());
+
                             }
-                            // Each chunk is sent as one line, even when it holds several Cdr
-                            // nodes.
-                            if (!skipRecord)
-                                pbxCommon.ProcessOriginRecord(record.ToString());
-
+                        }
+                        catch (Exception ex)
+                        {
+                            // A record that fails is reported through Trace and the rest of the batch goes on.
+                            System.Diagnostics.Trace.TraceError("{0}{1}{2}", ex, Environment.NewLine, strOneLineData);
                         }
                     }
                 }

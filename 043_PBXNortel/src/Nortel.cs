@@ -163,9 +163,18 @@ namespace PBXNortel
                             // Pads the record with empty fields and adds the brand tag. The tag is
                             // stripped again before logging.
                             vDisplay += ",,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,,%NORTEL-BCM%"; //补充话单字段
-                            pbxCommon.ProcessOriginRecord(vDisplay);
+                            // A record that fails is reported through Trace and the rest of the
+                            // batch goes on.
+                            try
+                            {
+                                pbxCommon.ProcessOriginRecord(vDisplay);
 
-                            LogWriteFunc(vDisplay.Replace("%NORTEL-BCM%", ""));
+                                LogWriteFunc(vDisplay.Replace("%NORTEL-BCM%", ""));
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.TraceError("{0}{1}{2}", ex, Environment.NewLine, vDisplay);
+                            }
                         }
                     }
                 }

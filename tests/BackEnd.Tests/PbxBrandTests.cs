@@ -109,9 +109,16 @@ namespace BackEnd.Tests
         [Fact]
         public void GaldeviaSM_dated_block()
         {
-            var b = Run(new PBXGaldeviaSM.GaldeviaSM(), "SM", Param(x => { x.Year_location = At(7, 4); x.Month_location = At(11, 2); x.Day_location = At(13, 2); x.Start_hour_location = At(15, 2); x.Start_minute_location = At(17, 2); x.Start_second_location = At(19, 2); x.Call_second_location = At(22, 5); x.Out_ext_location = At(28, 4); x.Callout_location = At(33, 12); x.Out_Trunk_location = At(46, 3); }),
-                "SMCDR 20240501\r\n101530 00125 8001 013812345678 T01\r\n");
+            var sm = Param(x => { x.Year_location = At(7, 4); x.Month_location = At(11, 2); x.Day_location = At(13, 2); x.Start_hour_location = At(15, 2); x.Start_minute_location = At(17, 2); x.Start_second_location = At(19, 2); x.Call_second_location = At(22, 5); x.Out_ext_location = At(28, 4); x.Callout_location = At(33, 12); x.Out_Trunk_location = At(46, 3); });
+            string line = "101530 00125 8001 013812345678 T01\r\n";
+            var b = Run(new PBXGaldeviaSM.GaldeviaSM(), "SM", sm, "SMCDR 20240501\r\n" + line);
             Assert.Equal(Out + "T01 2024-05-01 10:15:30 10:17:35 00:02:05", Show(b.Single()));
+            // The host fails on the first line's bill: the record's next line is still billed.
+            var pbx = new PBXGaldeviaSM.GaldeviaSM();
+            b = Run(pbx, "SM", sm);
+            FailFirstBill(pbx);
+            pbx.ProcessOriginRecord("SMCDR 20240501\r\n" + line + line);
+            Assert.Equal(2, b.Count);
         }
 
         [Fact]
@@ -152,6 +159,11 @@ namespace BackEnd.Tests
             var b = Run(new PBXMITEL.MITEL(), "3300MXe", Param(x => { x.Month_location = At(2, 2); x.Day_location = At(5, 2); x.Start_hour_location = At(8, 2); x.Start_minute_location = At(11, 2); x.Call_hour_location = At(14, 2); x.Call_minute_location = At(17, 2); x.Call_second_location = At(20, 2);
                 x.Out_ext_location = At(29, 4); x.Callout_location = At(47, 12); x.Out_Trunk_location = At(70, 4); }), raw);
             Assert.Equal(Out + "T001 " + Year + "-05-01 10:15:00 10:17:05 00:02:05", Show(b.Single()));
+            // A blank field at 28 among blank padding: only the fields at 28 and 69 are exchanged.
+            raw = Fixed(90, 1, "05/01", 7, "10:15", 14, "00:02:05", 41, "013812345678", 53, " 0001ABCD", 69, "8001", 80, "0000000000");
+            b = Run(new PBXMITEL.MITEL(), "3300MXe", Param(x => { x.Month_location = At(2, 2); x.Day_location = At(5, 2); x.Start_hour_location = At(8, 2); x.Start_minute_location = At(11, 2); x.Call_hour_location = At(15, 2); x.Call_minute_location = At(18, 2); x.Call_second_location = At(21, 2);
+                x.Out_ext_location = At(29, 4); x.Callout_location = At(47, 12); x.Out_Trunk_location = At(70, 4); }), raw);
+            Assert.Equal(Out + " " + Year + "-05-01 10:15:00 10:17:05 00:02:05", Show(b.Single()));
         }
 
         [Fact]
@@ -178,14 +190,25 @@ namespace BackEnd.Tests
             // In a batch the local call is not billed, and the outgoing call after it is.
             b = Run(new PBXNewRock.NewRock(), "OM", om, xml.Replace(">OU<", ">LO<") + xml + "@#@&");
             Assert.Equal(Out + "1 2024-05-01 10:15:30 10:17:35 00:02:05", Show(b.Single()));
+            // A record without its Route element is dropped, and the call after it is billed.
+            b = Run(new PBXNewRock.NewRock(), "OM", om, xml.Replace("<Route>OP</Route>", "") + xml + "@#@&");
+            Assert.Equal(Out + "1 2024-05-01 10:15:30 10:17:35 00:02:05", Show(b.Single()));
         }
 
         [Fact]
         public void Nortel_two_line_record()
         {
-            var b = Run(new PBXNortel.Nortel(), "BCM", Param(x => { x.Out_ext_location = "S‖3‖,‖4‖,"; x.Out_Trunk_location = "S‖4‖,‖5‖,"; x.Callout_location = "S‖1‖&‖2‖&"; x.Month_location = After(C, 5, 1, 2); x.Day_location = After(C, 5, 4, 2); x.Start_hour_location = After(C, 6, 1, 2); x.Start_minute_location = After(C, 6, 4, 2); x.Start_second_location = After(C, 6, 7, 2);
-                x.Call_hour_location = After(C, 7, 1, 2); x.Call_minute_location = After(C, 7, 4, 2); x.Call_second_location = After(C, 7, 7, 2); }), "--------\r\nN  001  00  DN8001  T001  05/01  10:15:30  00:02:05\r\n  DIGITS DIALED  013812345678\r\n");
+            var bcm = Param(x => { x.Out_ext_location = "S‖3‖,‖4‖,"; x.Out_Trunk_location = "S‖4‖,‖5‖,"; x.Callout_location = "S‖1‖&‖2‖&"; x.Month_location = After(C, 5, 1, 2); x.Day_location = After(C, 5, 4, 2); x.Start_hour_location = After(C, 6, 1, 2); x.Start_minute_location = After(C, 6, 4, 2); x.Start_second_location = After(C, 6, 7, 2);
+                x.Call_hour_location = After(C, 7, 1, 2); x.Call_minute_location = After(C, 7, 4, 2); x.Call_second_location = After(C, 7, 7, 2); });
+            string record = "--------\r\nN  001  00  DN8001  T001  05/01  10:15:30  00:02:05\r\n  DIGITS DIALED  013812345678\r\n";
+            var b = Run(new PBXNortel.Nortel(), "BCM", bcm, record);
             Assert.Equal("去电 普通 DN8001 013812345678 T001 " + Year + "-05-01 10:15:30 10:17:35 00:02:05", Show(b.Single()));
+            // The host fails on the first record's bill: the next record of the batch is still billed.
+            var pbx = new PBXNortel.Nortel();
+            b = Run(pbx, "BCM", bcm);
+            FailFirstBill(pbx);
+            pbx.ProcessOriginRecord(record + record);
+            Assert.Equal(2, b.Count);
         }
 
         [Fact]

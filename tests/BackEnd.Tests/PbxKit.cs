@@ -42,6 +42,13 @@ namespace BackEnd.Tests
             return bills;
         }
 
+        // A host whose handling of the first bill fails, as a failed insert does.
+        public static void FailFirstBill(IPBX pbx)
+        {
+            int seen = 0;
+            pbx.GenerateStandardBillEvent += b => { if (seen++ == 0) throw new InvalidOperationException("insert failed"); };
+        }
+
         // direction type ext num trunk date start end duration
         public static string Show(StandardBill b)
         {
