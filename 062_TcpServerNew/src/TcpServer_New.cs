@@ -263,20 +263,28 @@ namespace TcpServer_New {
                     if (!tcpListener.Pending()) {
                         System.Threading.Thread.Sleep(500);
                     } else {
-                        TcpClient client = tcpListener.AcceptTcpClient();
-                        //接受客户端TCP连接，阻塞方法
-                        lock (clients) {
-                            clients.Add(client, client.GetStream());
-                        }
+                        //一次接受或连接事件失败不结束监听
+                        try {
+                            TcpClient client = tcpListener.AcceptTcpClient();
+                            //接受客户端TCP连接，阻塞方法
+                            lock (clients) {
+                                clients.Add(client, client.GetStream());
+                            }
 
-                        if (ConnectEventHandler != null) {
-                            ConnectEventHandler(client);
-                        }
+                            if (ConnectEventHandler != null) {
+                                ConnectEventHandler(client);
+                            }
 
-                        Thread clientThread = new Thread(new ParameterizedThreadStart(HandleClientComm));
-                        clientThread.Name = "TCPServer Connect Client Thread";
-                        clientThread.IsBackground = true;
-                        clientThread.Start(client);
+                            Thread clientThread = new Thread(new ParameterizedThreadStart(HandleClientComm));
+                            clientThread.Name = "TCPServer Connect Client Thread";
+                            clientThread.IsBackground = true;
+                            clientThread.Start(client);
+                        }
+                        catch (Exception ex) {
+                            if (ExceptionEventHandler != null) {
+                                ExceptionEventHandler(ex);
+                            }
+                        }
                     }
                 }
             }
@@ -302,6 +310,9 @@ namespace TcpServer_New {
                 }
                 int bufferSize = 4096;
                 byte[] data = new byte[bufferSize];
+                //字符跨两次读取时由解码器拼接
+                Decoder decoder = serverEncoding.GetDecoder();
+                char[] chars = new char[serverEncoding.GetMaxCharCount(bufferSize)];
                 //每个客户端使用各自的接收缓存
                 string receiveBuffer = string.Empty;
                 while (isStart) {
@@ -323,7 +334,7 @@ namespace TcpServer_New {
                     if (bytesRead == 0)
                         break;
 
-                    string str = serverEncoding.GetString(data, 0, bytesRead);
+                    string str = new string(chars, 0, decoder.GetChars(data, 0, bytesRead, chars, 0));
                     string receiveStr = string.Empty;
                     if (MessageLength == 0 && EndString == string.Empty) {
                         //处理无格式消息，直接触发事件

@@ -41,7 +41,13 @@ namespace BackEnd.Tests
                 Assert.True(WaitUntil(() => got.Count == 1));
                 client.Send(Encoding.UTF8.GetBytes("B\r\n"));
                 Assert.True(WaitUntil(() => got.Count == 2));
-                Assert.Equal(new[] { "A\r\n", "B\r\n" }, got.ToArray());
+                // A character whose bytes arrive in two reads is decoded whole.
+                byte[] text = Encoding.UTF8.GetBytes("中文\r\n");
+                client.Send(text.Take(2).ToArray());
+                Thread.Sleep(300);
+                client.Send(text.Skip(2).ToArray());
+                Assert.True(WaitUntil(() => got.Count == 3));
+                Assert.Equal(new[] { "A\r\n", "B\r\n", "中文\r\n" }, got.ToArray());
 
                 server.Send("x", peer);
                 server.Send("y\nz", peer);
@@ -61,10 +67,15 @@ namespace BackEnd.Tests
             var got = new ConcurrentQueue<string>();
             var server = new TcpServer_New.TcpServer_New { MessageLength = 4 };
             server.ReceiveEvent += (s, c) => got.Enqueue(s);
+            int connects = 0;
+            server.ConnectEvent += c => { if (connects++ == 0) throw new System.InvalidOperationException("handler failed"); };
             server.StartListen(IPAddress.Loopback, port);
             Thread.Sleep(500);
             try
             {
+                // A connect handler that fails once does not end the listening.
+                new TcpClient("127.0.0.1", port).Close();
+                Assert.True(WaitUntil(() => connects == 1));
                 var client = new TcpBaseClient_New.TcpBaseClient_New();
                 Assert.Equal(0, client.Init(null, "127.0.0.1", port, Encoding.UTF8));
                 client.Send(Encoding.UTF8.GetBytes("abcde"));
