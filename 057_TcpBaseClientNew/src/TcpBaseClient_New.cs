@@ -413,10 +413,9 @@ namespace TcpBaseClient_New
                 // triggers a reconnect or a disconnect event of its own.
                 if (isStart)
                 {
-                    // The second phrase here is longer than the one matched in the catch block, so
-                    // an error can be kept from the handler above yet still count as a drop here,
-                    // which closes the client and starts a reconnect.
-                    if (exception == null || !(exception.Message.Contains("WSACancelBlockingCall") || exception.Message.Contains("无法从传输连接中读取数据: 您的主机中的软件放弃了一个已建立的连接")))
+                    // An error kept from the handler above still counts as a drop here, which
+                    // closes the client and starts a reconnect.
+                    if (exception == null || !exception.Message.Contains("WSACancelBlockingCall"))
                     {
                         // Close runs before the reconnect thread starts, so isClosed is true and
                         // StartReceive will call Init again on the next attempt.
