@@ -253,7 +253,10 @@ namespace TcpAsyncServer
                 //针对数据传输断开的情况
                 ///服务端的Socket关闭后，客户端不会抛出异常，依然可以收到0字节的包，需要判断套接字状态
                 if (size == 0) //数据传输完毕，关闭
+                {
+                    fri.socket.Close();
                     return;
+                }
                 // A message longer than the receive buffer, or a multibyte character split at its
                 // end, arrives across several reads and is decoded piece by piece.
                 string str = Encoding.UTF8.GetString(fri.Rcvbuffer, 0, size);
@@ -350,10 +353,8 @@ namespace TcpAsyncServer
                 fri.socket.Send(Encoding.Default.GetBytes("200 OK"), 0, Encoding.Default.GetBytes("200 OK").Length, SocketFlags.None);
 
                 //下一次异步消息接收,获取下一个要接受的数据
-               
-                fri.socket.Close();
-                // The socket is closed above, so this receive throws and the empty catch ends the
-                // connection: each connection carries one read.
+                // The connection stays open until the peer closes it, so the rest of a message
+                // that arrives in several reads is read too.
                 fri.ClearBuffer();
                 fri.socket.BeginReceive(fri.Rcvbuffer, 0, fri.Rcvbuffer.Length, 0, new AsyncCallback(ReceiveCallback), fri);
 

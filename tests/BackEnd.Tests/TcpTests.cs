@@ -174,6 +174,14 @@ namespace BackEnd.Tests
                     Assert.True(WaitUntil(() => got.Count == 1));
                     Assert.Equal("<Event attribute=\"ANSWER\"/>", got.ToArray()[0]);
                 }
+                // A message longer than the receive buffer is read whole.
+                string big = "<Event attribute=\"RING\"><info>" + new string('x', 1500) + "</info></Event>";
+                using (var c = new TcpClient("127.0.0.1", port))
+                {
+                    byte[] req = Encoding.UTF8.GetBytes(big);
+                    c.GetStream().Write(req, 0, req.Length);
+                    Assert.True(WaitUntil(() => string.Concat(got.Skip(1)) == big));
+                }
             }
             finally { server.Dispose(); }
             // The blocking server's Dispose_New returns with no client connecting.
