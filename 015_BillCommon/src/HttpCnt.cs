@@ -247,7 +247,7 @@ namespace BillCommon
                     int iSend = socClient.Send(bysReq);
                     byte[] res = ReadBytes(socClient);
                     // An empty read means no reply within the wait window; after three such
-                    // failures the loop ends and String.Empty is returned.
+                    // failures the loop ends and the request fails.
                     if (res.Length == 0)
                     {
                         socClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -268,9 +268,8 @@ namespace BillCommon
                 }
 
             }
-            // Req gets an empty string here, finds no header, and passes it back to the caller as
-            // the response.
-            return String.Empty;
+            // After three failed tries the caller gets an exception, as for any other failure.
+            throw new Exception(string.Format("请求失败：{0}:{1} 三次均无响应", sSvr, nPort));
         }
         /// <summary>
         /// 创建新的连接

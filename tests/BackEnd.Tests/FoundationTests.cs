@@ -87,6 +87,8 @@ namespace BackEnd.Tests
                 Assert.Contains("404", ex.Message);
             }
             finally { listener.Stop(); }
+            // A server that doesn't answer is a failure, not an empty reply.
+            Assert.Throws<Exception>(() => new BillCommon.HttpCnt().Req("http://127.0.0.1:" + FreePort() + "/cdr", null, "GET", ""));
         }
 
         [Fact]
