@@ -12,8 +12,8 @@ namespace FactoryDataBase
         {
 
         }
-        private static OleDbConnection connTrans;
-        private static OleDbTransaction transaction = null;
+        private OleDbConnection connTrans;
+        private OleDbTransaction transaction = null;
         private string GetCombineSQL(Dictionary<string, object> likeParam)
         {
             string sql = "";

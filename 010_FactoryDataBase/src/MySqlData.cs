@@ -7,8 +7,8 @@ namespace FactoryDataBase
 {
     class MySqlData : IDataBase
     {
-        static MySqlTransaction transaction = null;
-        static MySqlConnection connTrans;
+        MySqlTransaction transaction = null;
+        MySqlConnection connTrans;
 
         string connStr = "";//数据库连接字符串
 

@@ -540,8 +540,8 @@ namespace FactoryDataBase
 
 
         #region 事务操作
-        private static SqlConnection connTrans = null;
-        private static SqlTransaction transaction = null;
+        private SqlConnection connTrans = null;
+        private SqlTransaction transaction = null;
 
         /// <summary>
         /// 事务开始

@@ -42,7 +42,13 @@ namespace BackEnd.Tests
             db.RollbackTrans();
             Assert.True(db.BeginTrans(IsolationLevel.ReadCommitted));
             db.ExecuteNonQueryTrans("INSERT INTO " + table + " (name) VALUES (@name)", new Dictionary<string, object> { { "@name", "kept" } }, true);
+            // Another instance has a transaction of its own, which the first one's commit leaves open.
+            IDataBase other = DataBaseFactory.CreateDataBase("MySqlData");
+            other.initial(DbHost, DbName, DbUser, DbPassword, DbPort);
+            Assert.True(other.BeginTrans(IsolationLevel.ReadCommitted));
+            other.ExecuteNonQueryTrans("INSERT INTO " + table + " (name) VALUES (@name)", new Dictionary<string, object> { { "@name", "undone" } }, true);
             Assert.True(db.CommitTrans());
+            other.RollbackTrans();
             Assert.Equal(0L, Convert.ToInt64(db.ExecuteScalar("SELECT COUNT(*) FROM " + table + " WHERE name = 'undone'", null, true)));
             Assert.Equal(1L, Convert.ToInt64(db.ExecuteScalar("SELECT COUNT(*) FROM " + table + " WHERE name = 'kept'", null, true)));
             Assert.Equal(1, db.ExecuteLikeNonQuery("DELETE FROM " + table + " WHERE id = 7", new Dictionary<string, object>(), null, true));
