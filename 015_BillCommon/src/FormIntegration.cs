@@ -659,8 +659,13 @@ namespace BillCommon
 						int.TryParse(nudPBXPort.Value.ToString(), out int port);
 						string filePathName = Application.StartupPath + "\\PBXTemplate\\ChangeExtLevel.txt";
 						string filePathName2 = Application.StartupPath + "\\PBXTemplate\\ChangeExtName.txt";
-						// A return of 1 from either call counts as failure and drops ctrlPBX. With
-						// ||, ConnectPBX is not tried when Init already returned 1.
+						// A return of 1 from either call counts as failure and drops ctrlPBX; a later
+						// save makes a new one. With ||, ConnectPBX is not tried when Init already
+						// returned 1.
+						if (FormMain.ctrlPBX == null)
+						{
+							FormMain.ctrlPBX = new ControlPBX();
+						}
 						if (FormMain.ctrlPBX.Init(filePathName, filePathName2) == 1 || FormMain.ctrlPBX.ConnectPBX(text, port, CommMethod.GetConfigValue("WGIPAddress")) == 1)
 						{
 							FormMain.ctrlPBX = null;

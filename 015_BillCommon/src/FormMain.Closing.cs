@@ -759,7 +759,11 @@ namespace BillCommon
                     string filepath = Application.StartupPath + @"\PBXTemplate\ChangeExtLevel.txt";
                     string filepath1 = Application.StartupPath + @"\PBXTemplate\ChangeExtName.txt";
                     // Because of ||, the connection is attempted only if Init succeeded. Either
-                    // failure drops ctrlPBX.
+                    // failure drops ctrlPBX; a later restart makes a new one.
+                    if (ctrlPBX == null)
+                    {
+                        ctrlPBX = new ControlPBX();
+                    }
                     if (ctrlPBX.Init(filepath, filepath1) == (int)Errocode.ANSER_ERROR || ctrlPBX.ConnectPBX(ip, port, CommMethod.GetConfigValue("WGIPAddress")) == (int)Errocode.ANSER_ERROR)
                     {
                         ctrlPBX = null;
