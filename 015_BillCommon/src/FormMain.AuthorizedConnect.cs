@@ -421,8 +421,8 @@ namespace BillCommon
             string IsFTP = CommMethod.GetConfigValue("IsFTP");
             string LocalPath = "";
             string FTPIPAddress = "";
-            // Defaults to "21", but it is overwritten with the configured FTPport when FTP is on
-            // and the port is not passed to ftpHelper.
+            // Defaults to "21"; when FTP is on, the configured FTPport is used and goes to
+            // ftpHelper with the address.
             string FTPPort = "21";
             string FTPUserName = "";
             string FTPPassWord = "";
@@ -451,7 +451,7 @@ namespace BillCommon
                 {
                     savePath = LocalPath;
                 }
-                _ftpHelper = new ftpHelper(FTPIPAddress, "", FTPUserName, FTPPassWord);
+                _ftpHelper = new ftpHelper(FTPIPAddress + ":" + FTPPort, "", FTPUserName, FTPPassWord);
             }
             while (true)
             {
