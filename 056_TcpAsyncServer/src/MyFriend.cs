@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using System.Text;
 
 namespace TcpAsyncServer
 {
@@ -10,6 +11,7 @@ namespace TcpAsyncServer
     {
         public Socket socket;
         public byte[] Rcvbuffer = new byte[1024];
+        public Decoder decoder = Encoding.UTF8.GetDecoder();
 
         public MyFriend(Socket s)
         {

@@ -257,9 +257,11 @@ namespace TcpAsyncServer
                     fri.socket.Close();
                     return;
                 }
-                // A message longer than the receive buffer, or a multibyte character split at its
-                // end, arrives across several reads and is decoded piece by piece.
-                string str = Encoding.UTF8.GetString(fri.Rcvbuffer, 0, size);
+                // A message longer than the receive buffer arrives across several reads and is
+                // passed on piece by piece; a character split between two reads is joined by the
+                // connection's decoder.
+                char[] chars = new char[Encoding.UTF8.GetMaxCharCount(size)];
+                string str = new string(chars, 0, fri.decoder.GetChars(fri.Rcvbuffer, 0, size, chars, 0));
                
 
                 #region 自动呼叫接听IvrInvite
@@ -418,6 +420,8 @@ namespace TcpAsyncServer
         {
             Socket myClientSocket = (Socket)clientSocket;
             byte[] result = new byte[1024];
+            Decoder decoder = Encoding.UTF8.GetDecoder();
+            char[] chars = new char[Encoding.UTF8.GetMaxCharCount(result.Length)];
             while (true)
             {
                 try
@@ -427,7 +431,7 @@ namespace TcpAsyncServer
                     int receiveNumber = myClientSocket.Receive(result);
                     if (receiveNumber == 0)
                         return;
-                    string str = Encoding.UTF8.GetString(result, 0, receiveNumber);
+                    string str = new string(chars, 0, decoder.GetChars(result, 0, receiveNumber, chars, 0));
                     // Each client thread receives into its own buffer.
                     ReceiveEvent(str);
                 }

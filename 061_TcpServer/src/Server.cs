@@ -155,6 +155,9 @@ namespace TcpServer
 
                 int bufferSize = 4096;
                 byte[] message = new byte[bufferSize];
+                // A character whose bytes arrive in two reads is joined by the decoder.
+                Decoder decoder = this.ServerEncoding.GetDecoder();
+                char[] chars = new char[this.ServerEncoding.GetMaxCharCount(bufferSize)];
                 string receive;
                 string completeMessage;
                 string receiveBuffer = string.Empty;
@@ -184,7 +187,7 @@ namespace TcpServer
                     if (bytesRead == 0)
                         break;
 
-                    receive = this.ServerEncoding.GetString(message, 0, bytesRead);
+                    receive = new string(chars, 0, decoder.GetChars(message, 0, bytesRead, chars, 0));
                     completeMessage = string.Empty;
 
                     if (MessageLength == 0 && EndString == string.Empty)

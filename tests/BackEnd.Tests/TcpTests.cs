@@ -148,6 +148,13 @@ namespace BackEnd.Tests
                     st.ReadTimeout = 5000;
                     int n = st.Read(buf, 0, buf.Length);
                     Assert.Equal("ok:123\r\n", Encoding.UTF8.GetString(buf, 0, n));
+                    // A character whose bytes arrive in two reads is decoded whole.
+                    byte[] text = Encoding.UTF8.GetBytes("中\r\n");
+                    st.Write(text, 0, 1);
+                    Thread.Sleep(300);
+                    st.Write(text, 1, text.Length - 1);
+                    Assert.True(WaitUntil(() => got.Count == 2));
+                    Assert.Equal("中\r\n", got.ToArray()[1]);
                 }
             }
             finally { server.Dispose(); }
@@ -174,8 +181,8 @@ namespace BackEnd.Tests
                     Assert.True(WaitUntil(() => got.Count == 1));
                     Assert.Equal("<Event attribute=\"ANSWER\"/>", got.ToArray()[0]);
                 }
-                // A message longer than the receive buffer is read whole.
-                string big = "<Event attribute=\"RING\"><info>" + new string('x', 1500) + "</info></Event>";
+                // A message longer than the receive buffer is read whole, with no character cut in two.
+                string big = "<Event attribute=\"RING\"><info>" + new string('中', 600) + "</info></Event>";
                 using (var c = new TcpClient("127.0.0.1", port))
                 {
                     byte[] req = Encoding.UTF8.GetBytes(big);
